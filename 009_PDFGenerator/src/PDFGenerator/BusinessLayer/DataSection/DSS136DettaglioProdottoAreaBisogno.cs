@@ -1,0 +1,9 @@
+namespace PDFGenerator.BusinessLayer.DataSection
+{
+    /// <summary>
+    /// Declares no members and does not implement IDataSection.
+    /// </summary>
+    class DSS136DettaglioProdottoAreaBisogno
+    {
+    }
+}
