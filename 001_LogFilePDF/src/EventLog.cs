@@ -15,6 +15,7 @@ namespace LogFilePDF
         SELECTA_RistampaReport = 3,
         C6_LetteraAccompagnamento = 4,
         CambioStato_VerificareLocked = 5,
-        CambioStato_UnlockedLocked = 6
+        CambioStato_UnlockedLocked = 6,
+        Inserimento = 7
     }
 }

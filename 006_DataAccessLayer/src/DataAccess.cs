@@ -795,6 +795,38 @@ public class DataAccess
                 sqlServerConnectionName = WebConfigParameter.getConnectionString("SqlServerConnectionReportArchive");
                 dbobject = new SqlDatabase(sqlServerConnectionName);
                 break;
+            case DBProvider.GenericaC6:
+                sqlServerConnectionName = WebConfigParameter.getConnectionString("GenericaC6Connection");
+                dbobject = new SqlDatabase(sqlServerConnectionName);
+                break;
+            case DBProvider.Periodico:
+                sqlServerConnectionName = WebConfigParameter.getConnectionString("PeriodicoConnection");
+                dbobject = new SqlDatabase(sqlServerConnectionName);
+                break;
+            case DBProvider.OLEDB:
+                sqlServerConnectionName = WebConfigParameter.getConnectionString("OLEDBConnection");
+                dbobject = new SqlDatabase(sqlServerConnectionName);
+                break;
+            case DBProvider.Mart:
+                sqlServerConnectionName = WebConfigParameter.getConnectionString("MartConnection");
+                dbobject = new SqlDatabase(sqlServerConnectionName);
+                break;
+            case DBProvider.FIN:
+                sqlServerConnectionName = WebConfigParameter.getConnectionString("FINConnection");
+                dbobject = new SqlDatabase(sqlServerConnectionName);
+                break;
+            case DBProvider.Finanziario:
+                sqlServerConnectionName = WebConfigParameter.getConnectionString("FinanziarioConnection");
+                dbobject = new SqlDatabase(sqlServerConnectionName);
+                break;
+            case DBProvider.BancaDati:
+                sqlServerConnectionName = WebConfigParameter.getConnectionString("BancaDatiConnection");
+                dbobject = new SqlDatabase(sqlServerConnectionName);
+                break;
+            case DBProvider.ConnectionString_C6MartPeriodico_NewSqlClient:
+                sqlServerConnectionName = WebConfigParameter.getConnectionString("ConnectionString_C6MartPeriodico_NewSqlClient");
+                dbobject = new SqlDatabase(sqlServerConnectionName);
+                break;
             case DBProvider.Oracle:
                 string oracleConnectionName = WebConfigParameter.getConnectionString("OracleConnection");
                 dbobject = new OracleDatabase(oracleConnectionName);

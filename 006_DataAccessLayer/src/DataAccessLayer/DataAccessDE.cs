@@ -806,6 +806,22 @@ namespace DataAccessLayer
                     return WebConfigParameter.getConnectionString("SqlServerConnectionWebTemplateReportModeler");
                 case DBProvider.SqlServerReportArchive:
                     return WebConfigParameter.getConnectionString("SqlServerConnectionReportArchive");
+                case DBProvider.GenericaC6:
+                    return WebConfigParameter.getConnectionString("GenericaC6Connection");
+                case DBProvider.Periodico:
+                    return WebConfigParameter.getConnectionString("PeriodicoConnection");
+                case DBProvider.OLEDB:
+                    return WebConfigParameter.getConnectionString("OLEDBConnection");
+                case DBProvider.Mart:
+                    return WebConfigParameter.getConnectionString("MartConnection");
+                case DBProvider.FIN:
+                    return WebConfigParameter.getConnectionString("FINConnection");
+                case DBProvider.Finanziario:
+                    return WebConfigParameter.getConnectionString("FinanziarioConnection");
+                case DBProvider.BancaDati:
+                    return WebConfigParameter.getConnectionString("BancaDatiConnection");
+                case DBProvider.ConnectionString_C6MartPeriodico_NewSqlClient:
+                    return WebConfigParameter.getConnectionString("ConnectionString_C6MartPeriodico_NewSqlClient");
                 case DBProvider.Oracle:
                     return WebConfigParameter.getConnectionString("OracleConnection");
                 default:

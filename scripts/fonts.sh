@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Places the fonts the PDFs ask for in the given working folder: DejaVu Sans under the Verdana
+# names and Liberation Serif as times.ttf (the originals are not free).
+set -e
+dir=${1:-.}
+mkdir -p "$dir"
+d=/usr/share/fonts/truetype/dejavu; l=/usr/share/fonts/truetype/liberation
+cp -f $d/DejaVuSans.ttf "$dir/verdana.ttf"
+cp -f $d/DejaVuSans-Bold.ttf "$dir/verdanab.ttf"
+cp -f $d/DejaVuSans-Oblique.ttf "$dir/verdanai.ttf"
+cp -f $d/DejaVuSans-BoldOblique.ttf "$dir/verdanaz.ttf"
+cp -f $l/LiberationSerif-Regular.ttf "$dir/times.ttf"
