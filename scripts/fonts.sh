@@ -10,3 +10,7 @@ cp -f $d/DejaVuSans-Bold.ttf "$dir/verdanab.ttf"
 cp -f $d/DejaVuSans-Oblique.ttf "$dir/verdanai.ttf"
 cp -f $d/DejaVuSans-BoldOblique.ttf "$dir/verdanaz.ttf"
 cp -f $l/LiberationSerif-Regular.ttf "$dir/times.ttf"
+# The blank letter template that db/03_letters.sql names by a path relative to the working folder.
+cp -f "$(dirname "$0")/../004_PDFGeneratorLetteraBenvenuto/resources/TemplateLettera.pdf" "$dir/"
+# The warnings and glossary template of the reports (009), read from the working folder (TemplateGeneratorPath).
+cp -f "$(dirname "$0")/../009_PDFGenerator/resources/TemplateGenerator.xml" "$dir/"

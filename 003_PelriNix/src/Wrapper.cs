@@ -144,7 +144,7 @@ namespace PelriNix
                     string N = "PartiteViaggiantiDisInv=" + nViagg + " PartiteViaggiantiInv=" + nVigg;
                     logGiornoWarning.WriteLine(N);
                 }
-                string line = (_logW.Count > 0 ? _logW[0].dtInizio.ToString() : DateTime.Now.ToString()) + " " + DateTime.Now.ToString() + (pConf.isTableTest.Equals(" _TEST") ? "su TabTest" : "") + " RigheWs=" + nWs + " RigheDb=" + nDb + " RigheRip=" + nRip + " Err=" + nerr + " Warn=" + nwarn + (nwsAnag == 0 ? "" : " WsAnag=" + nwsAnag) + (nwsProf == 0 ? "" : " WsProf=" + nwsProf) + (nwsGp == 0 ? "" : " WsGp=" + nwsGp) + (nwsAdeg == 0 ? "" : " WsAdeg=" + nwsAdeg) + (nwsRicCli == 0 ? "" : " WsRicCli=" + nwsRicCli) + (nwsRol == 0 ? "" : " WsRol=" + nwsRol);
+                string line = (_logW.Count > 0 ? _logW[0].dtInizio.ToString() : DateTime.Now.ToString()) + " " + DateTime.Now.ToString() + (pConf.isTableTest.Equals("_TEST") ? " su TabTest" : "") + " RigheWs=" + nWs + " RigheDb=" + nDb + " RigheRip=" + nRip + " Err=" + nerr + " Warn=" + nwarn + (nwsAnag == 0 ? "" : " WsAnag=" + nwsAnag) + (nwsProf == 0 ? "" : " WsProf=" + nwsProf) + (nwsGp == 0 ? "" : " WsGp=" + nwsGp) + (nwsAdeg == 0 ? "" : " WsAdeg=" + nwsAdeg) + (nwsRicCli == 0 ? "" : " WsRicCli=" + nwsRicCli) + (nwsRol == 0 ? "" : " WsRol=" + nwsRol);
                 logError.WriteLine(line);
             }
             catch (Exception)

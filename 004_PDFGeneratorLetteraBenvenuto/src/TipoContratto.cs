@@ -10,5 +10,16 @@ public enum TipoContratto
     /// </summary>
     Old = 0,
     Affluent = 1,
-    Private = 2
+    Private = 2,
+    // The contract kinds of the reports (009) under their own names: the same keys as the
+    // Tip_Contratto codes 0, 1 and 2 that 009 reads them from.
+    ELTARA = Old,
+    ENTERPRISE = Affluent,
+    ELTARA_PREV = Private,
+    GPF = 6,
+    FP = 7,
+    POSTADELFUTURO = 8,
+    Ramo3 = 9,
+    SPA = 10,
+    BPVSim = 11
 }

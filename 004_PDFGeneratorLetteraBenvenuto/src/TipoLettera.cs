@@ -12,5 +12,8 @@ public enum TipoLettera
         LetteraAccettazioneAttivazioneSeiPosticipata = 1,
         RistampaLettera = 2,
         ReportPeriodico = 3,
-        LetteraCommerciale = 4
+        LetteraCommerciale = 4,
+        Benvenuto = 5,
+        PrimaAdesione = 6,
+        CommercialeAccompagnamento = 7
     }

@@ -257,8 +257,8 @@ public class DSS171PatrimonioNonRappresentabileAssettClass : IDataSection
         else
             sp = "[" + "C6Mart" + "]." + "[PL_SavingMap]";
 
-        DataAccessLayer.DataAccessDE dataAccess = new DataAccessLayer.DataAccessDE(DataAccessLayer.DBProvider.SQLServer);
-        var dt = dataAccess.ExecuteDataTableStoredProcedure(DataAccessLayer.DBProvider.SQLServer, sp, param);
+        DataAccessLayer.DataAccessDE dataAccess = new DataAccessLayer.DataAccessDE(DBProvider.SQLServer);
+        var dt = dataAccess.ExecuteDataTableStoredProcedure(DBProvider.SQLServer, sp, param);
 
         if (dt == null || dt.Rows.Count == 0)
             return false;

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
+using PDFGenerator;
 using PDFGenerator.BusinessLayer.DataSection;
 using DataAccessLayer;
 using PDFGenerator.BusinessLayer;
 using System.Web;
 using System.Data;
-using PipeLine.Core.Domain;
 
 
 /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using PDFGenerator;
 using PDFGenerator.BusinessLayer.DataSection;
 using PDFGenerator.BusinessLayer;
 using ceTe.DynamicPDF;

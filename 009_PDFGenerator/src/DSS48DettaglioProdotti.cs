@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using PDFGenerator;
 using PDFGenerator.BusinessLayer.DataSection;
 using PDFGenerator.BusinessLayer;
 using System.Data;

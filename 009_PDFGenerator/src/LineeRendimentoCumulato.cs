@@ -6,15 +6,8 @@ using System.Data;
 using System.Collections;
 using Dundas.Charting.WebControl;
 using PDFGenerator.Presentation.Section.Charts;
-using QueryExecutor;
-using PDFGenerator.localhost;
 using GardaZa.Utilities;
-using GardaZa.Reporting.Rules;
-using PDFGenerator.text;
-using PDFGenerator.NON_ZeroThread;
 using PDFGenerator.BusinessLayer;
-using PDFGenerator.NoThread;
-using PDFGenerator.Log;
 using PDFGenerator;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using System;
-using Logging.BusinessLayer;
-using Logging;
 using PDFGenerator;
 using PDFGenerator.BusinessLayer;
 using PDFGenerator.BusinessLayer.DataSection;

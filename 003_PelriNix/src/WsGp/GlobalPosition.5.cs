@@ -1,10 +1,6 @@
 #pragma warning disable 1591
 
 namespace PelriNix.WsGp {
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="GlobalPositionSoap", Namespace="http://bancaeltara.it/WSNAC/GlobalPosition")]
     public partial class GlobalPosition : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>

@@ -8,10 +8,6 @@ namespace PelriNix.WsGp {
     using System.Xml.Serialization;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="GlobalPositionSoap", Namespace="http://wealth.example/WSNAC/GlobalPosition")]
     public partial class GlobalPosition : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://wealth.example/WSNAC/GlobalPosition/getContrattoPolizzaVivaPrestazione" +
@@ -40,9 +36,9 @@ namespace PelriNix.WsGp {
         }
         
         private void OngetContrattoPolizzaVivaPrestazioneOperationCompleted(object arg) {
-            if ((this.getContrattoPolizzaVivaPrestazioneCompleted != null)) {
+            if ((this.cn != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.getContrattoPolizzaVivaPrestazioneCompleted(this, new getContrattoPolizzaVivaPrestazioneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cn(this, new getContrattoPolizzaVivaPrestazioneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -72,9 +68,9 @@ namespace PelriNix.WsGp {
         }
         
         private void OngetContrattoIndexLinkedCaratteristicheOperationCompleted(object arg) {
-            if ((this.getContrattoIndexLinkedCaratteristicheCompleted != null)) {
+            if ((this.co != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.getContrattoIndexLinkedCaratteristicheCompleted(this, new getContrattoIndexLinkedCaratteristicheCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.co(this, new getContrattoIndexLinkedCaratteristicheCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -103,9 +99,9 @@ namespace PelriNix.WsGp {
         }
         
         private void OngetIntestatarioIndexLinkedOperationCompleted(object arg) {
-            if ((this.getIntestatarioIndexLinkedCompleted != null)) {
+            if ((this.cp != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.getIntestatarioIndexLinkedCompleted(this, new getIntestatarioIndexLinkedCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cp(this, new getIntestatarioIndexLinkedCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -134,9 +130,9 @@ namespace PelriNix.WsGp {
         }
         
         private void OngetContrattoIndexLinkedPremiOperationCompleted(object arg) {
-            if ((this.getContrattoIndexLinkedPremiCompleted != null)) {
+            if ((this.cq != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.getContrattoIndexLinkedPremiCompleted(this, new getContrattoIndexLinkedPremiCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cq(this, new getContrattoIndexLinkedPremiCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -169,9 +165,9 @@ namespace PelriNix.WsGp {
         }
         
         private void OngetContrattoIndexLinkedMovimentoOperationCompleted(object arg) {
-            if ((this.getContrattoIndexLinkedMovimentoCompleted != null)) {
+            if ((this.cr != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.getContrattoIndexLinkedMovimentoCompleted(this, new getContrattoIndexLinkedMovimentoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cr(this, new getContrattoIndexLinkedMovimentoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -200,9 +196,9 @@ namespace PelriNix.WsGp {
         }
         
         private void OngetContrattoIndexLinkedPrestazioneOperationCompleted(object arg) {
-            if ((this.getContrattoIndexLinkedPrestazioneCompleted != null)) {
+            if ((this.cs != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.getContrattoIndexLinkedPrestazioneCompleted(this, new getContrattoIndexLinkedPrestazioneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cs(this, new getContrattoIndexLinkedPrestazioneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -231,9 +227,9 @@ namespace PelriNix.WsGp {
         }
         
         private void OngetContrattoPPFCaratteristicheOperationCompleted(object arg) {
-            if ((this.getContrattoPPFCaratteristicheCompleted != null)) {
+            if ((this.ct != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.getContrattoPPFCaratteristicheCompleted(this, new getContrattoPPFCaratteristicheCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ct(this, new getContrattoPPFCaratteristicheCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -262,9 +258,9 @@ namespace PelriNix.WsGp {
         }
         
         private void OngetIntestatarioPPFOperationCompleted(object arg) {
-            if ((this.getIntestatarioPPFCompleted != null)) {
+            if ((this.cu != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.getIntestatarioPPFCompleted(this, new getIntestatarioPPFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cu(this, new getIntestatarioPPFCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -293,9 +289,9 @@ namespace PelriNix.WsGp {
         }
         
         private void OngetContrattoPPFPremiOperationCompleted(object arg) {
-            if ((this.getContrattoPPFPremiCompleted != null)) {
+            if ((this.cv != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.getContrattoPPFPremiCompleted(this, new getContrattoPPFPremiCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cv(this, new getContrattoPPFPremiCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -328,9 +324,9 @@ namespace PelriNix.WsGp {
         }
         
         private void OngetContrattoPPFMovimentoOperationCompleted(object arg) {
-            if ((this.getContrattoPPFMovimentoCompleted != null)) {
+            if ((this.cw != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.getContrattoPPFMovimentoCompleted(this, new getContrattoPPFMovimentoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cw(this, new getContrattoPPFMovimentoCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -359,9 +355,9 @@ namespace PelriNix.WsGp {
         }
         
         private void OngetContrattoPPFPrestazioneOperationCompleted(object arg) {
-            if ((this.getContrattoPPFPrestazioneCompleted != null)) {
+            if ((this.cx != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.getContrattoPPFPrestazioneCompleted(this, new getContrattoPPFPrestazioneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.cx(this, new getContrattoPPFPrestazioneCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

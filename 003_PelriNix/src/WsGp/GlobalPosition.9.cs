@@ -1,8 +1,4 @@
 namespace PelriNix.WsGp {
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="GlobalPositionSoap", Namespace="http://bancaeltara.it/WSNAC/GlobalPosition")]
     public partial class GlobalPosition : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>

@@ -10,10 +10,6 @@ namespace PelriNix.WsGp {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="GlobalPositionSoap", Namespace="http://bancaeltara.it/WSNAC/GlobalPosition")]
     public partial class GlobalPosition : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private void OngetContrattoFPPensioneSaldoOperationCompleted(object arg) {
@@ -315,75 +311,6 @@ namespace PelriNix.WsGp {
                 return true;
             }
             return false;
-        }
-    }
-    
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.233")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://bancaeltara.it/WSNAC/GlobalPosition")]
-    public partial class ChiaveCliente {
-        
-        private string codiceReteField;
-        
-        private string codiceAgenteField;
-        
-        private string codicefiscaleField;
-        
-        private string codiceMandatoField;
-        
-        private bool potenzialeClienteNACField;
-        
-        /// <remarks/>
-        public string codiceRete {
-            get {
-                return this.codiceReteField;
-            }
-            set {
-                this.codiceReteField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string codiceAgente {
-            get {
-                return this.codiceAgenteField;
-            }
-            set {
-                this.codiceAgenteField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string codicefiscale {
-            get {
-                return this.codicefiscaleField;
-            }
-            set {
-                this.codicefiscaleField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string codiceMandato {
-            get {
-                return this.codiceMandatoField;
-            }
-            set {
-                this.codiceMandatoField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public bool potenzialeClienteNAC {
-            get {
-                return this.potenzialeClienteNACField;
-            }
-            set {
-                this.potenzialeClienteNACField = value;
-            }
         }
     }
     
@@ -711,98 +638,6 @@ namespace PelriNix.WsGp {
         }
     }
     
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.233")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://bancaeltara.it/WSNAC/GlobalPosition")]
-    public partial class PartiteViaggiantiDisInv {
-        
-        private string codiceConferimentoField;
-        
-        private string descrProdottoField;
-        
-        private double importoVersatoField;
-        
-        private string dataAcquisizioneField;
-        
-        private string dataIncassoField;
-        
-        private string dataValutaFondoField;
-        
-        private string notaField;
-        
-        /// <remarks/>
-        public string codiceConferimento {
-            get {
-                return this.codiceConferimentoField;
-            }
-            set {
-                this.codiceConferimentoField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string descrProdotto {
-            get {
-                return this.descrProdottoField;
-            }
-            set {
-                this.descrProdottoField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public double importoVersato {
-            get {
-                return this.importoVersatoField;
-            }
-            set {
-                this.importoVersatoField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string dataAcquisizione {
-            get {
-                return this.dataAcquisizioneField;
-            }
-            set {
-                this.dataAcquisizioneField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string dataIncasso {
-            get {
-                return this.dataIncassoField;
-            }
-            set {
-                this.dataIncassoField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string dataValutaFondo {
-            get {
-                return this.dataValutaFondoField;
-            }
-            set {
-                this.dataValutaFondoField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string nota {
-            get {
-                return this.notaField;
-            }
-            set {
-                this.notaField = value;
-            }
-        }
-    }
 }
 
 #pragma warning restore 1591

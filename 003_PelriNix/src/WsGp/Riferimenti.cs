@@ -15,13 +15,13 @@ namespace PelriNix.WsGp {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
     public partial class ContrattoSintesiperClienteRes : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private Info infoField;
+        private InfoServer infoField;
         
         private ContrattoSintesiperCliente[] tuttiContrattiSintesiField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public Info info {
+        public InfoServer info {
             get {
                 return this.infoField;
             }
@@ -452,13 +452,13 @@ namespace PelriNix.WsGp {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
     public partial class PartiteViaggiantiInvRes : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private Info infoField;
+        private InfoServer infoField;
         
         private PartiteViaggiantiInv[] partiteViaggiantiInvField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public Info info {
+        public InfoServer info {
             get {
                 return this.infoField;
             }
@@ -590,13 +590,13 @@ namespace PelriNix.WsGp {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
     public partial class PartiteViaggiantiDisInvRes : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private Info infoField;
+        private InfoServer infoField;
         
         private PartiteViaggiantiDisInv[] partiteViaggiantiDisInvField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public Info info {
+        public InfoServer info {
             get {
                 return this.infoField;
             }
@@ -728,13 +728,13 @@ namespace PelriNix.WsGp {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
     public partial class ContrattoUnitLinkedSaldoRes : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private Info infoField;
+        private InfoServer infoField;
         
         private ContrattoUnitLinkedSaldo[] tuttiContrattiUnitLinkedSaldoField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public Info info {
+        public InfoServer info {
             get {
                 return this.infoField;
             }
@@ -879,12 +879,12 @@ namespace PelriNix.WsGp {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
     public partial class ContrattoContoCorrenteSaldoRes : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private Info infoField;
+        private InfoServer infoField;
         
         private ContrattoContoCorrenteSaldo contrattoContoCorrenteSaldoField;
         
         /// <remarks/>
-        public Info info {
+        public InfoServer info {
             get {
                 return this.infoField;
             }
@@ -975,12 +975,12 @@ namespace PelriNix.WsGp {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
     public partial class ClienteRes : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private Info infoField;
+        private InfoServer infoField;
         
         private Cliente clienteField;
         
         /// <remarks/>
-        public Info info {
+        public InfoServer info {
             get {
                 return this.infoField;
             }

@@ -15,13 +15,13 @@ namespace PelriNix.WsRicCli {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsRicCli.eltara.it/1.0")]
     public partial class ListaClienteRes : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private Info infoField;
+        private InfoServer infoField;
         
         private ListaCliente[] allListaClienteField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public Info info {
+        public InfoServer info {
             get {
                 return this.infoField;
             }

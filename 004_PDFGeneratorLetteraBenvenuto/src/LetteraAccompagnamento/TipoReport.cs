@@ -10,6 +10,7 @@ namespace LetteraAccompagnamento
         /// Renumbering would point stored values at a different report type.
         /// </summary>
         Diagnosi = 0,
-        Monitoraggio = 1
+        Monitoraggio = 1,
+        Trimestrale = 2
     }
 }

@@ -659,9 +659,9 @@ namespace PDFGeneratorLetteraBenvenuto
                 {
                     pezzo = pezzo.Replace(removing, "@");
                     messageLines = pezzo.Split('@');
-                    // Exactly two pieces means the frame has file information; frames without it
-                    // print only the method.
-                    if (messageLines.GetUpperBound(0) == 1)
+                    // Exactly two pieces with a ":line " means the frame has file information;
+                    // frames without it (Mono writes "in <module>:0") print only the method.
+                    if (messageLines.GetUpperBound(0) == 1 && messageLines[1].Contains(removingPhysicalPath))
                     {
                         result += "      metodo: " + messageLines[0] + "#/n#";
                         String tempLine = messageLines[1].Replace(removingPhysicalPath, "@");

@@ -23,6 +23,9 @@ namespace PDFGeneratorLetteraBenvenuto
             nomeLettera = "LetteraCommerciale" + id;
 
             PageNumber = pageNumber;
+            // The base constructor tested PageNumber before it was set: page 1 gets its signature
+            // and greeting here.
+            if (PageNumber == 1) { lettera.Pages[0].Elements.Add(this.firma); lettera.Pages[0].Elements.Add(saluti); }
         }
 
         protected override void settaCampi()

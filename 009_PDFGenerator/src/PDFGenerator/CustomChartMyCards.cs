@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using Dundas.Charting.WebControl;
 
-using ceTe.DynamicPDF.PageElements;
-using ceTe.DynamicPDF;
 
 namespace PDFGenerator
 {

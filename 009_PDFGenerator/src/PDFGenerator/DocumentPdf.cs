@@ -16,11 +16,11 @@ using PDFGenerator.BusinessLayer;
 using PDFGenerator.BusinessLayer.DataSection;
 using PDFGenerator.BusinessLayer.Utils;
 using PDFGenerator.Presentation;
-using Utility;
 using System.Collections.Generic;
 using NLog;
 using FontFamily = ceTe.DynamicPDF.FontFamily;
 using Rectangle = System.Drawing.Rectangle;
+using GestoreLettera = PDFGeneratorLetteraBenvenuto.GestoreLettera;
 
 namespace PDFGenerator
 {
@@ -520,7 +520,7 @@ namespace PDFGenerator
                     p.DbType = DbType.Int32;
                     // Diagnosi reports use the diagnosis id; every other type uses the monitoring
                     // id.
-                    p.Value = (_reportType.TipoReport == TipoReport.Diagnosi) ? _dataThread.IdReportPDFDiagnosi : _dataThread.IdReportPDFMonitoraggio;
+                    p.Value = (_reportType.TipoReport == TipoReport.DIAGNOSI) ? _dataThread.IdReportPDFDiagnosi : _dataThread.IdReportPDFMonitoraggio;
                     param.Add(p);
                     string query = UtilityManager.getAppSetting("QueryInserimento");
                     // The stored procedure named by QueryInserimento returns a scalar, converted

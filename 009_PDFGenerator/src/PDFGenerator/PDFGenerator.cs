@@ -8,13 +8,10 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using Amib.Threading;
-using GardaZa.DBAccess;
 using GardaZa.Utilities;
 using LogFilePDF;
 using NLog;
 using PDFGenerator.BusinessLayer;
-using PipelineLib;
-using DataBaseException = DataAccessLayer.DataBaseException;
 
 namespace PDFGenerator
 {
@@ -23,7 +20,7 @@ namespace PDFGenerator
     /// letters, stores the result in the DB and writes the file to disk. Errors are logged, written
     /// to the error table and rethrown.
     /// </summary>
-    public class PDFGenerator
+    public class GeneratorePDF
     {
         private SmartThreadPool _smartThreadPool;
         private DataThread _dataThread;
@@ -32,7 +29,7 @@ namespace PDFGenerator
         private int _maxPDFGeneratorThreads;
         private List<SessionStruct> _tabelleSessione;
 
-        public PDFGenerator(List<SessionStruct> tabelleSessione,DataThread dataThread)
+        public GeneratorePDF(List<SessionStruct> tabelleSessione,DataThread dataThread)
         {
             // CultureToUse must be a valid culture name, or CultureInfo throws. The culture is set
             // on the thread that builds this object, so Create must run on that same thread for
@@ -287,9 +284,10 @@ namespace PDFGenerator
                 {
                     oc = oc.Replace(PATH_FILE, "@");
                     var a = oc.Split('@');
-                    // Exactly one " in " is expected per frame. A frame with more pieces is
-                    // reported with its method text only.
-                    if (a.GetUpperBound(0) == 1)
+                    // Exactly one " in " with a ":line " is expected per frame. A frame with more
+                    // pieces, or without a line (Mono writes "in <module>:0"), is reported with its
+                    // method text only.
+                    if (a.GetUpperBound(0) == 1 && a[1].Contains(LINEA))
                     {
                         degistro = degistro + "      metodo: " + a[0] + "#/n#";
                         var ordineB = a[1].Replace(LINEA, "@");

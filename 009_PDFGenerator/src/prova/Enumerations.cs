@@ -76,4 +76,13 @@ namespace PDFGenerator.BusinessLayer
         RISCHIO = 17,
         AREA_MONITORATA_CON_CONTROVOLORE_0 = 18
     }
+
+    /// <summary>
+    /// Column indexes of the ProfiloRischio table (DataSetS128, DataSetS132): Descrizione, then
+    /// Valore with the risk profile ("codiceProfilo nomeProfilo").
+    /// </summary>
+    public enum EnumProfior
+    {
+        Valore = 1
+    }
 }

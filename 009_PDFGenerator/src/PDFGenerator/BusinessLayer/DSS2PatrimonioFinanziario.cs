@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PDFGenerator.BusinessLayer.DataSection;
 using System.Data;
 
-using PDFGenerator.BusinessLayer.SCRL;
 
 namespace PDFGenerator.BusinessLayer
 {

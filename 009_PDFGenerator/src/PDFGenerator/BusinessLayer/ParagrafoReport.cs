@@ -1,4 +1,3 @@
-using PDFGenerator.Exceptions;
 using PDFGenerator.Presentation.Section;
 using System;
 using System.Collections.Generic;

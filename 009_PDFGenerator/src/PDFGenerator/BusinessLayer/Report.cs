@@ -1,4 +1,3 @@
-using PDFGenerator.Exceptions;
 using PDFGenerator.BusinessLayer.DataSection;
 using System;
 using System.Collections.Generic;

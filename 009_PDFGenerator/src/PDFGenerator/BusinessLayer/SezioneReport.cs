@@ -1665,7 +1665,7 @@ namespace PDFGenerator.BusinessLayer
                 case "S57BIS":
                     {
 
-                        Presentation.Section.S57BIS s57 = new S57BIS();
+                        S57BIS s57 = new S57BIS();
                         s57.TestoTitolo = _titolo;
                         s57.TestoIntroduttivo = _testoIntroduttivo;
                         s57.writeSezione(_dataThread);

@@ -13,7 +13,6 @@ using System.Globalization;
 using System.Threading.Tasks;
 using System.Web.SessionState;
 using System.Configuration;
-using PipelineLib;
 #endregion
 
 namespace PDFGenerator.BusinessLayer

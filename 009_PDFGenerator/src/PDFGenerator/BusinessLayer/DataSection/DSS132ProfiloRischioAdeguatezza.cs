@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-using BusinessLayer.DataSection;
-using PDFGenerator.DataLayer.DataAccessObjects;
 using NLog;
 
 namespace PDFGenerator.BusinessLayer.DataSection

@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
 
-using BusinessLayer.DataSection;
-using PDFGenerator.DataLayer.DataAccessObjects;
 
 namespace PDFGenerator.BusinessLayer.DataSection
 {

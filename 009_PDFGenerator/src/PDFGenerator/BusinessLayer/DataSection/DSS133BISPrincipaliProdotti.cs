@@ -1,11 +1,8 @@
 using System.Data;
 
 using System.Collections.Generic;
-using BusinessLayer.DataSection;
 
-using BusinessLayer;
 
-using PDFGenerator.DataLayer.DataAccessObjects;
 
 namespace PDFGenerator.BusinessLayer.DataSection
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using PDFGenerator.DataSet1;
-using PDFGenerator.DataAccessLayer;
 
 namespace PDFGenerator.BusinessLayer.DataSection
 {

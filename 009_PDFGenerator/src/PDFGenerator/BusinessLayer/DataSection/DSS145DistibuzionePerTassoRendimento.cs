@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using PDFGenerator.BusinessLayer.Utilita;
 
 namespace PDFGenerator.BusinessLayer.DataSection
 {

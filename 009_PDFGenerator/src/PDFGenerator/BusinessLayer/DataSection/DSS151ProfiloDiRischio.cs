@@ -4,7 +4,6 @@ using System.Data;
 using System.Collections.Generic;
 
 
-using Finanziaria.C2S.Reporting.PDF.Transformer.DataSection.Data;
 using NLog;
 
 

@@ -1,13 +1,11 @@
 using System;
 using System.Data;
 
-using Finanziaria.C2S.Reporting.PDF.Transformer.DataSection.Data;
 
 
 using System.Collections.Generic;
 
 
-using Finanziaria.C2S.Reporting.PDF.Transformer.Functions;
 namespace PDFGenerator.BusinessLayer.DataSection
 {
     /**

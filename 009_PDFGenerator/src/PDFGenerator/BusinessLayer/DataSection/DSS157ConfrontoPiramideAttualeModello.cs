@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using System.Data;
 
-using Finanziaria.C2S.Reporting.PDF.Transformer.DataSection.Data;
 using NLog;
 namespace PDFGenerator.BusinessLayer.DataSection
 {

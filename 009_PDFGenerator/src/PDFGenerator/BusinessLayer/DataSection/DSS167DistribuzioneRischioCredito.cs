@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using System.Data;
 
-using Finanziaria.C2S.Reporting.PDF.Transformer.DataSection.Data;
 
 namespace PDFGenerator.BusinessLayer.DataSection
 {

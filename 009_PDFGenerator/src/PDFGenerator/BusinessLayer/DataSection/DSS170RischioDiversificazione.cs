@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using PDFGenerator.DataAccessLayer.DataAccessInterface;
 using NLog;
 
 namespace PDFGenerator.BusinessLayer.DataSection

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using PDFGenerator.DataAccessLayer.DataAccessInterface;
 using NLog;
 
 namespace PDFGenerator.BusinessLayer.DataSection

@@ -266,8 +266,8 @@ namespace PDFGenerator.BusinessLayer.DataSection
         else
             nomeSP = "[C6Mart].[PL_SavingMap]";
 
-        DataAccessLayer.DataAccessDE objDAL = new DataAccessLayer.DataAccessDE(DataAccessLayer.DBProvider.SQLServer);
-        DataTable lastIconTable = objDAL.ExecuteDataTableStoredProcedure(DataAccessLayer.DBProvider.SQLServer, nomeSP, parametri);
+        DataAccessLayer.DataAccessDE objDAL = new DataAccessLayer.DataAccessDE(DBProvider.SQLServer);
+        DataTable lastIconTable = objDAL.ExecuteDataTableStoredProcedure(DBProvider.SQLServer, nomeSP, parametri);
 
         if (lastIconTable == null || lastIconTable.Rows.Count == 0)
             return false;

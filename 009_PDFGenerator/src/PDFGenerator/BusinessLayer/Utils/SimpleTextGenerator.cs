@@ -1,6 +1,5 @@
 using System;
 using ceTe.DynamicPDF.ReportWriter.Data;
-using PipelineLib;
 using System.Configuration;
 using System.Data;
 using DataAccessLayer;

@@ -2,7 +2,6 @@ using System;
 using PDFGenerator.BusinessLayer;
 using PDFGenerator.BusinessLayer.DataSection;
 using System.Data;
-using PDFGenerator.DataAccessLayer.BusinessLayer;
 
 
 namespace PDFGenerator.Presentation.Section

@@ -14,7 +14,6 @@ namespace PDFGenerator.Presentation.Section
     using ceTe.DynamicPDF;
     using ceTe.DynamicPDF.PageElements;
     using ceTe.DynamicPDF.Merger;
-    using DataAccessLayer.BusinessLayer;
     using NLog;
     using PDFGenerator.BusinessLayer;
     using PDFGenerator.Presentation.Section.Charts;

@@ -7,16 +7,13 @@ using ceTe.DynamicPDF.PageElements;
 using ceTe.DynamicPDF.Imaging;
 using ceTe.DynamicPDF.Merger;
 using ceTe.DynamicPDF.Forms;
-using PDFGenerator.General;
 using PDFGenerator.BusinessLayer;
 using PDFGenerator.BusinessLayer.Utils;
 
 
 using PDFGenerator.BusinessLayer.DataSection;
-using PDFGenerator.Presentation.Exceptions;
 using PDFGenerator.Presentation.Section.Tables;
 using PDFGenerator.Presentation.Section.Charts;
-using PDFGenerator.Presentation.Section.Images;
 
 using System.Data.Common;
 

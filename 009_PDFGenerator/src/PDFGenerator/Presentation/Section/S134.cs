@@ -9,10 +9,7 @@ using System.Data;
 using System.Data.Common;
 using System.Xml.Linq;
 
-using PDFGenerator.General;
-using PDFGenerator.Presentation.Exceptions;
 using PDFGenerator.BusinessLayer.DataSection;
-using PDFGenerator.Presentation.Section.Images;
 using PDFGenerator.Presentation.Section.Tables;
 using PDFGenerator.BusinessLayer;
 using PDFGenerator.BusinessLayer.Utils;

@@ -391,27 +391,27 @@ namespace PDFGenerator.Presentation.Section
             if (max2 <= 0)
                 max2 = 10;
             else
-                max2 = GardaZa.Utilities.LibFunction.ArrotondaAxis((double)max2, GardaZa.Utilities.LibFunction.tipoArrotondamento.eccesso);
+                max2 = LibFunction.ArrotondaAxis((double)max2, LibFunction.tipoArrotondamento.eccesso);
 
             double min2;
             if ((double)min - (double)separatore < 0)
                 min2 = 0;
             else
-                min2 = GardaZa.Utilities.LibFunction.ArrotondaAxis((double)min - (double)separatore, GardaZa.Utilities.LibFunction.tipoArrotondamento.difetto);
+                min2 = LibFunction.ArrotondaAxis((double)min - (double)separatore, LibFunction.tipoArrotondamento.difetto);
 
             int valori = 6;
             // Axis limits are scaled to thousands to match the plotted values, which are divided
             // by 1000 below, and the "Importi x 1.000" label.
             max2 = max2 / 1000;
             min2 = min2 / 1000;
-            double increment = GardaZa.Utilities.LibFunction.ArrotondaAxis((max2 - min2) / valori, GardaZa.Utilities.LibFunction.tipoArrotondamento.eccesso);
+            double increment = LibFunction.ArrotondaAxis((max2 - min2) / valori, LibFunction.tipoArrotondamento.eccesso);
 
             // A zero increment, as when all values are equal, is retried with the maximum raised
             // by 10%.
             if (increment == 0)
             {
                 max2 = max2 * 1.1 ;
-                increment = GardaZa.Utilities.LibFunction.ArrotondaAxis((max2 - min2) / valori, GardaZa.Utilities.LibFunction.tipoArrotondamento.eccesso);
+                increment = LibFunction.ArrotondaAxis((max2 - min2) / valori, LibFunction.tipoArrotondamento.eccesso);
             }
 
             // The maximum is rebuilt from the minimum so the axis holds exactly six intervals. It

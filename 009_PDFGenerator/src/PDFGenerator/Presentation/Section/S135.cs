@@ -24,7 +24,7 @@ using Label = ceTe.DynamicPDF.PageElements.Label;
 
 namespace PDFGenerator.Presentation.Section
 {
-    class S135 : PDFGenerator.Presentation.ISezione
+    class S135 : ISezione
     {
         private string Titolo = " ";
         private int Resolution = 300;

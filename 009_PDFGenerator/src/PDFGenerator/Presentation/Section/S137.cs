@@ -79,7 +79,7 @@ namespace PDFGenerator.Presentation.Section
             // BPVSim contracts skip this break check. Otherwise 280 points are requested when
             // there are bonus rows and exactly one protected row, and 260 in every other case, so
             // the title is not left alone at the foot of a page.
-            if (dataThread.TipoContratto != PDFGenerator.TipoContratto.BPVSim)
+            if (dataThread.TipoContratto != TipoContratto.BPVSim)
             {
                 if (datiProdotto.Bonus.Rows.Count > 0 && datiProdotto.Protetti.Rows.Count == 1)
                 {

@@ -1,6 +1,5 @@
 using System;
 using PDFGenerator.BusinessLayer.DataSection;
-using PDFGenerator.BusinessLayer.DAL.DataAccess;
 using System.Data;
 using System.Drawing;
 using ceTe.DynamicPDF.PageElements;
@@ -11,7 +10,6 @@ using ceTe.DynamicPDF.Merger;
 using System.Web;
 using ceTe.DynamicPDF.BarCode;
 using PDFGenerator.BusinessLayer;
-using PDFGenerator.BusinessLayer.Utilities;
 using PDFGenerator.Presentation.Section.Charts;
 using GardaZa.Utilities;
 

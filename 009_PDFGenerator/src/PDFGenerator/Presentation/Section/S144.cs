@@ -1,9 +1,7 @@
 using System;
 using PDFGenerator.BusinessLayer.DataSection;
-using PDFGenerator.BusinessLayer.DAL.DataAccess;
 using System.Data;
 using PDFGenerator.BusinessLayer;
-using PDFGenerator.BusinessLayer.Utilities;
 using PDFGenerator.Presentation.Section.Tables;
 using ceTe.DynamicPDF;
 using PDFGenerator.Presentation.Section.Charts;
@@ -64,7 +62,7 @@ namespace PDFGenerator.Presentation.Section
             Tabella tableAllocazioneRating = new Tabella(baseX, baseY);
 
             tableAllocazioneRating.Header = true;
-            tableAllocazioneRating.Colonne.Add(new Colonna("Scadenza", "Scadenza", maxSpaceOne, TipoAllineamento.SINISTRA, false, fontDati, _imgRP: false, _tpCol: TipoColonna.IMMAGINE_E_TESTO));
+            tableAllocazioneRating.Colonne.Add(new Colonna("Scadenza", "Scadenza", maxSpaceOne, TipoAllineamento.SINISTRA, false, fontDati, sfondo: false, tipocolonna: TipoColonna.IMMAGINE_E_TESTO));
             tableAllocazioneRating.Colonne.Add(new Colonna("Controvalore", "Controvalore \x20AC", maxSpaceTwo, TipoAllineamento.DESTRA, false, fontDati, false));
             tableAllocazioneRating.Colonne.Add(new Colonna("Percentage", "Peso %", maxSpaceThree, TipoAllineamento.DESTRA, false, fontDati, false));
 

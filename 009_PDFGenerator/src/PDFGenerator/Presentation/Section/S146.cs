@@ -18,7 +18,7 @@ using Label = ceTe.DynamicPDF.PageElements.Label;
 
 namespace PDFGenerator.Presentation.Section
 {
-    class S146 : PDFGenerator.Presentation.ISezione
+    class S146 : ISezione
     {
         private string _header = "";
         string _testoIntroduttivo = string.Empty;

@@ -288,7 +288,7 @@ namespace PDFGenerator.Presentation.Section
             myGrid.setCellSpace(0);
             Tabella Datatab = new Tabella();
             Datatab.LineaFineTabella = true;
-            FixedTable f1 = Datatab.getTabella(myGrid);
+            PageElement f1 = Datatab.getTabella(myGrid);
 
             document.InsertTable(f1);
             // Must run after the table is built and placed: markers use the grid's y and row

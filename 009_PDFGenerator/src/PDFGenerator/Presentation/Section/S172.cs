@@ -163,7 +163,6 @@ namespace PDFGenerator.Presentation.Section
 
 
             IstoFarfallaS172 graph = new IstoFarfallaS172(dundasChartReportWidth, dundasChartReportHeight);
-            graph.AutoSize = true;
             graph.DocumentPDF = documentPDF;
             graph.PositionX = dundasChartReportPositionX;
             // The chart top is 12 points below the current position, which lines the bars up with

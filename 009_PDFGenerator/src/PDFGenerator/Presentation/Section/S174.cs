@@ -2,8 +2,6 @@ using System.Data;
 using PDFGenerator.BusinessLayer;
 using PDFGenerator.BusinessLayer.DataSection;
 using PDFGenerator.Presentation.Section.Charts;
-using PDFGenerator.Presentation.Section.Graphics;
-using PDFGenerator.Presentation.Section.Images;
 using PDFGenerator.Presentation.Section.Tables;
 
 namespace PDFGenerator.Presentation.Section

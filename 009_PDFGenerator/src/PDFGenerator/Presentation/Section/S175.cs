@@ -59,10 +59,10 @@ namespace PDFGenerator.Presentation.Section
             // table puts the third at +90.
             datitab.setY(doc.getLastPos() + space);
             datitab.setX(doc.getMargineLeft() + 10);
-            // Header and row heights are static on DatiTabella. They are set again before every
-            // table so a value left by other code cannot shift the layout or the space sum.
-            DatiTabella.setHeaderDim(headerdim);
-            DatiTabella.SetRowDim(headerdim);
+            // Header and row heights are set on each table before it is drawn, so every table
+            // and the space sum use the same height.
+            datitab.setHeaderDim(headerdim);
+            datitab.SetRowDim(headerdim);
             datitab.setCellSpace(0);
             datitab.setIsLinee(2);
             // Bold fonts mark the total and date tables. The two component tables use the regular
@@ -71,7 +71,7 @@ namespace PDFGenerator.Presentation.Section
             datitab.setCell((float)firstcol, ceTe.DynamicPDF.TextAlign.Left, Globals.OpenTypeFontVerdanaB, true, headerfont);
             datitab.setCell((float)secondcol, ceTe.DynamicPDF.TextAlign.Right, Globals.OpenTypeFontVerdanaB, false, headerfont);
             doc.InsertTable(tabelle.getTabella(datitab));
-            space += DatiTabella.GetRowDim() * datitab.getNumRow();
+            space += datitab.GetRowDim() * datitab.getNumRow();
 
             DatiTabella datitab1 = new DatiTabella();
             datitab1.table = dts175.Tables["ComponentePerformance"];
@@ -79,14 +79,14 @@ namespace PDFGenerator.Presentation.Section
             datitab1.setX(doc.getMargineLeft() + 10);
             // Only the performance and protection component tables call setIsRet.
             datitab1.setIsRet();
-            DatiTabella.setHeaderDim(headerdim);
-            DatiTabella.SetRowDim(headerdim);
+            datitab1.setHeaderDim(headerdim);
+            datitab1.SetRowDim(headerdim);
             datitab1.setCellSpace(0);
             datitab1.setIsLinee(2);
             datitab1.setCell((float)firstcol, ceTe.DynamicPDF.TextAlign.Left, Globals.OpenTypeFontVerdana, false, headerfont);
             datitab1.setCell((float)secondcol, ceTe.DynamicPDF.TextAlign.Right, Globals.OpenTypeFontVerdana, false, headerfont);
             doc.InsertTable(tabelle.getTabella(datitab1));
-            space += DatiTabella.GetRowDim() * datitab1.getNumRow();
+            space += datitab1.GetRowDim() * datitab1.getNumRow();
             
 
             DatiTabella datitab2 = new DatiTabella();
@@ -94,40 +94,40 @@ namespace PDFGenerator.Presentation.Section
             datitab2.setY(doc.getLastPos() + space);
             datitab2.setX(doc.getMargineLeft() + 10);
             datitab2.setIsRet();            
-            DatiTabella.setHeaderDim(headerdim);
-            DatiTabella.SetRowDim(headerdim);
+            datitab2.setHeaderDim(headerdim);
+            datitab2.SetRowDim(headerdim);
             datitab2.setCellSpace(0);
             datitab2.setIsLinee(2);
             datitab2.setCell((float)firstcol, ceTe.DynamicPDF.TextAlign.Left, Globals.OpenTypeFontVerdana, false, headerfont);
             datitab2.setCell((float)secondcol, ceTe.DynamicPDF.TextAlign.Right, Globals.OpenTypeFontVerdana, false, headerfont);
             doc.InsertTable(tabelle.getTabella(datitab2));
-            space += DatiTabella.GetRowDim() * datitab2.getNumRow();
+            space += datitab2.GetRowDim() * datitab2.getNumRow();
 
             DatiTabella datitab3 = new DatiTabella();
             datitab3.table = dts175.Tables["ControvaloreProtetto"];
             datitab3.setY(doc.getLastPos() + space);
             datitab3.setX(doc.getMargineLeft() + 10);
-            DatiTabella.setHeaderDim(headerdim);
-            DatiTabella.SetRowDim(headerdim);
+            datitab3.setHeaderDim(headerdim);
+            datitab3.SetRowDim(headerdim);
             datitab3.setCellSpace(0);
             datitab3.setIsLinee(2);
             datitab3.setCell((float)firstcol, ceTe.DynamicPDF.TextAlign.Left, Globals.OpenTypeFontVerdanaB, true, headerfont);
             datitab3.setCell((float)secondcol, ceTe.DynamicPDF.TextAlign.Right, Globals.OpenTypeFontVerdanaB, false, headerfont);
             doc.InsertTable(tabelle.getTabella(datitab3));
-            space += DatiTabella.GetRowDim() * datitab3.getNumRow();
+            space += datitab3.GetRowDim() * datitab3.getNumRow();
 
             DatiTabella datitab4 = new DatiTabella();
             datitab4.table = dts175.Tables["DataRiferimento"];
             datitab4.setY(doc.getLastPos() + space);
             datitab4.setX(doc.getMargineLeft() + 10);
-            DatiTabella.setHeaderDim(headerdim);
-            DatiTabella.SetRowDim(headerdim);
+            datitab4.setHeaderDim(headerdim);
+            datitab4.SetRowDim(headerdim);
             datitab4.setCellSpace(0);
             datitab4.setIsLinee(2);
             datitab4.setCell((float)firstcol, ceTe.DynamicPDF.TextAlign.Left, Globals.OpenTypeFontVerdanaB, true, headerfont);
             datitab4.setCell((float)secondcol, ceTe.DynamicPDF.TextAlign.Right, Globals.OpenTypeFontVerdanaB, false, headerfont);
             doc.InsertTable(tabelle.getTabella(datitab4));
-            space += DatiTabella.GetRowDim() * datitab4.getNumRow();
+            space += datitab4.GetRowDim() * datitab4.getNumRow();
             
             #region grafico
 

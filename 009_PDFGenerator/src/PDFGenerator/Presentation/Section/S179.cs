@@ -1,6 +1,5 @@
 using System;
 using PDFGenerator.BusinessLayer.DataSection;
-using PDFGenerator.BusinessLayer.QueryBuilder;
 using ceTe.DynamicPDF.PageElements;
 using ceTe.DynamicPDF;
 using ceTe.DynamicPDF.Merger;

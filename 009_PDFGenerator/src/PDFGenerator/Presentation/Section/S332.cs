@@ -1,6 +1,5 @@
 using PDFGenerator.BusinessLayer;
 using PDFGenerator.BusinessLayer.DataSection;
-using PDFGenerator.BusinessLayer.DataSection.StileGestione;
 using PDFGenerator.Presentation.Section.Charts;
 using PDFGenerator.Presentation.Section.Tables;
 

@@ -10,8 +10,6 @@ using ceTe.DynamicPDF.PageElements;
 using PDFGenerator.Presentation.Section.Tables;
 using GardaZa.Utilities;
 using System.Reflection;
-using PDFGenerator.Presentation.PipelineFontSize;
-using PDFGenerator.BusinessLayer.SezioneREPORT;
 
 namespace PDFGenerator.Presentation.Section
 {
@@ -76,7 +74,7 @@ namespace PDFGenerator.Presentation.Section
             } //end
 
             //creo tabella Aree
-            _DocumentPDF.InsertTable(tab.getTabella(tableSetting: tabellaArea));
+            _DocumentPDF.InsertTable(tab.getTabella(tabellaArea));
 
             //voglio mettere uno sfondo azzurro tra Area di bisogno e il totale conti
             ImportedPage page = _DocumentPDF.getCurrentPage();
@@ -131,7 +129,7 @@ namespace PDFGenerator.Presentation.Section
                 tabellaArea.setY(y1);
 
                 //creo tabella
-                _DocumentPDF.InsertTable(tab.getTabella(tableSetting: tabellaArea));
+                _DocumentPDF.InsertTable(tab.getTabella(tabellaArea));
 
                 //faccio posizionare a fine Tabella Investimenti
                 float tmpLastPos = tabellaArea.GetRowDim() * (tabellaArea.getNumRow() + 1);
@@ -152,7 +150,7 @@ namespace PDFGenerator.Presentation.Section
                 tabellaArea.setCell(70, TextAlign.Justify, Globals.OpenTypeFontVerdana, true, 8);
 
                 //creo tabella
-                _DocumentPDF.InsertTable(tab.getTabella(tableSetting: tabellaArea));
+                _DocumentPDF.InsertTable(tab.getTabella(tabellaArea));
 
                 //###################################
 

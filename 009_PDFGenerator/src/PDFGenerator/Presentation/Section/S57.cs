@@ -8,8 +8,6 @@ using RgbColor = ceTe.DynamicPDF.RgbColor;
 using PDFGenerator.BusinessLayer;
 using PDFGenerator.BusinessLayer.DataSection;
 using NLog;
-using PDFGenerator.DataLayer;
-using PDFGenerator.BusinessLayer.Delegates;
 using PDFGenerator.Presentation.Section.Charts;
 using System.Reflection;
 using GardaZa.Utilities;

@@ -9,8 +9,6 @@ using RgbColor = ceTe.DynamicPDF.RgbColor;
 using PDFGenerator.BusinessLayer;
 using PDFGenerator.BusinessLayer.DataSection;
 using NLog;
-using PDFGenerator.DataLayer;
-using PDFGenerator.BusinessLayer.Delegates;
 using PDFGenerator.Presentation.Section.Tables;
 
 namespace PDFGenerator.Presentation.Section
@@ -118,7 +116,6 @@ namespace PDFGenerator.Presentation.Section
                         PaginaCorrente.Elements.Add(rect);
                         pos +=  datitab.GetRowDim();
                         break;
-                    case "PATRIMONIO GALVONEX INVEST":
                     case "PATRIMONIO GALVONEX INVEST":
                         rect = new Rectangle(document.getMargineLeft(),
                             document.getLastPos() - 5 + pos, (float)(10/1.414), (float)(10/1.414), 0, new RgbColor(0,0,0));

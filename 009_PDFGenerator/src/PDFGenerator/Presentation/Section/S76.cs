@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using ceTe.DynamicPDF.PageElements;
 using System.Data;
 using PDFGenerator.Presentation.Section.Tables;
-using ConfReportLib = DataAccessLayer.Entities.Queries.ReportConfiguration;
 
 #endregion
 

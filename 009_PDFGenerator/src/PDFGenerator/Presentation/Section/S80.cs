@@ -10,7 +10,6 @@ using System.Data;
 using System.Reflection;
 using PDFGenerator.Presentation.Section.Tables;
 using GardaZa.Utilities;
-using ConfReportLib = DataAccessLayer.Entities.Queries.ReportConfiguration;
 
 #endregion
 

@@ -1,14 +1,11 @@
 using System;
 using System.Linq;
 using PDFGenerator.BusinessLayer;
-using PDFGenerator.Properties;
 using PDFGenerator.Presentation.Section.Tables;
-using PDFGenerator.DataAccessLayer.Common;
 using PDFGenerator.BusinessLayer.DataSection;
 using System.Data;
 using ceTe.DynamicPDF;
 using ceTe.DynamicPDF.PageElements;
-using PDFGenerator.DataAccessLayer;
 using GardaZa.Utilities;
 using System.Reflection;
 

@@ -1,8 +1,6 @@
 using System;
 using PDFGenerator.BusinessLayer;
-using PDFGenerator.BusinessLayer.Manager;
 using PDFGenerator.Presentation.Section.Tables;
-using PDFGenerator.BusinessLayer.Presenter;
 using PDFGenerator.BusinessLayer.DataSection;
 using ceTe.DynamicPDF.PageElements;
 using ceTe.DynamicPDF;
@@ -10,7 +8,6 @@ using PDFGenerator.BusinessLayer.Utils;
 using System.Data;
 using System.IO;
 using System.Web;
-using PipelineLib;
 using System.Reflection;
 
 namespace PDFGenerator.Presentation.Section

@@ -1,18 +1,10 @@
 using System;
 using PDFGenerator.BusinessLayer;
 using PDFGenerator.BusinessLayer.Utils;
-using PDFGenerator.Presentation.LayoutManager;
-using PDFGenerator.Presentation.SectionLayoutManager;
 using PDFGenerator.Presentation.Section.Grafici;
 using PDFGenerator.Presentation.Section.Tables;
-using PDFGenerator.BusinessLayer.Manager;
-using PipelineLib;
-using PipelineLib.Pipelines;
 using PDFGenerator.BusinessLayer.DataSection;
-using PDFGenerator.BusinessLayer.Presenter;
-using PDFGenerator.BusinessLayer.Const;
 using ceTe.DynamicPDF.PageElements;
-using GardaZa.Utilities.Logging;
 
 namespace PDFGenerator.Presentation.Section
 {

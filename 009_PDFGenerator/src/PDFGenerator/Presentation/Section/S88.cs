@@ -1,9 +1,6 @@
 using PDFGenerator.BusinessLayer;
-using PDFGenerator.BusinessLayer.Manager;
 using PDFGenerator.Presentation.Section.Tables;
-using PDFGenerator.BusinessLayer.Presenter;
 using PDFGenerator.BusinessLayer.DataSection;
-using GardaZa.Utilities.Logging;
 
 namespace PDFGenerator.Presentation.Section
 {

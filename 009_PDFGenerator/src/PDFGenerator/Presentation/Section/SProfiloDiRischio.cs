@@ -11,7 +11,6 @@ using System.IO;
 using Dundas.Charting.WebControl;
 using LogFilePDF;     
 using System.Web.Configuration;  
-using Entity;
 
 namespace PDFGenerator.Presentation.Section
 {

@@ -187,7 +187,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             custLabel1.To = double.Parse(SoglieVar.sVar1) + valRoot;
             custLabel1.Text = SoglieVar.sVar1 + "%";
             custLabel1.TextColor = Color.Black;
-            custLabel1.GridTick = GridTick.MajorGrid;
+            custLabel1.GridTick = GridTick.Gridline;
 
             CustomLabel custLabel2 = new CustomLabel();
 
@@ -195,7 +195,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             custLabel2.To = double.Parse(SoglieVar.sVar2) + valRoot;
             custLabel2.Text = SoglieVar.sVar2 + "%";
             custLabel2.TextColor = Color.Black;
-            custLabel2.GridTick = GridTick.MajorGrid;
+            custLabel2.GridTick = GridTick.Gridline;
 
             CustomLabel custLabel3 = new CustomLabel();
 
@@ -203,7 +203,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             custLabel3.To = double.Parse(SoglieVar.sVar3) + valRoot;
             custLabel3.Text = SoglieVar.sVar3 + "%";
             custLabel3.TextColor = Color.Black;
-            custLabel3.GridTick = GridTick.MajorGrid;
+            custLabel3.GridTick = GridTick.Gridline;
 
             CustomLabel custLabel4 = new CustomLabel();
 
@@ -211,7 +211,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             custLabel4.To = double.Parse(SoglieVar.sVar4) + valRoot;
             custLabel4.Text = SoglieVar.sVar4 + "%";
             custLabel4.TextColor = Color.Black;
-            custLabel4.GridTick = GridTick.MajorGrid;
+            custLabel4.GridTick = GridTick.Gridline;
             string aaaa = SoglieVar.sVar5;
 
 
@@ -229,7 +229,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             custLabel5.To = double.Parse(aaaa) + valRoot;
             custLabel5.Text = aaaa + "%";
             custLabel5.TextColor = Color.Black;
-            custLabel5.GridTick = GridTick.MajorGrid;
+            custLabel5.GridTick = GridTick.Gridline;
 
             ((AxisLabels)intStru.AxisY).CustomLabels.Add(custLabel1);
             ((AxisLabels)intStru.AxisY).CustomLabels.Add(custLabel2);
@@ -254,7 +254,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             xcustLabel0.From = 8.77;
             xcustLabel0.To = 8.77;
             xcustLabel0.TextColor = Color.Black;
-            xcustLabel0.GridTick = GridTick.MajorGrid;
+            xcustLabel0.GridTick = GridTick.Gridline;
 
             // Create new 'CustomLabel' object.
             CustomLabel xcustLabel2 = new CustomLabel();
@@ -269,7 +269,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             xcustLabel2b.From = 17.54;
             xcustLabel2b.To = 17.54;
             xcustLabel2b.TextColor = Color.Black;
-            xcustLabel2b.GridTick = GridTick.MajorGrid;
+            xcustLabel2b.GridTick = GridTick.Gridline;
 
             // Create new 'CustomLabel' object.
             CustomLabel xcustLabel3 = new CustomLabel();
@@ -284,7 +284,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             xcustLabel3b.From = 26.31;
             xcustLabel3b.To = 26.31;
             xcustLabel3b.TextColor = Color.Black;
-            xcustLabel3b.GridTick = GridTick.MajorGrid;
+            xcustLabel3b.GridTick = GridTick.Gridline;
 
             // Create new 'CustomLabel' object.
             CustomLabel xcustLabel4 = new CustomLabel();
@@ -299,7 +299,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             xcustLabel4b.From = 32;
             xcustLabel4b.To = 32;
             xcustLabel4b.TextColor = Color.Black;
-            xcustLabel4b.GridTick = GridTick.MajorGrid;
+            xcustLabel4b.GridTick = GridTick.Gridline;
 
             ((AxisLabels)intStru.AxisX).CustomLabels.Add(xcustLabel1);
             ((AxisLabels)intStru.AxisX).CustomLabels.Add(xcustLabel0);

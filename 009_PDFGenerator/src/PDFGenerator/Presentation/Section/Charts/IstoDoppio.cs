@@ -112,7 +112,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             legend1.Name = "Default";
             chart1.Legends.Add(legend1);
             chart1.ID = "Istogramma";
-            chart1.Palette = Dundas.Charting.WebControl.ChartColorPalette.None2;
+            chart1.Palette = Dundas.Charting.WebControl.ChartColorPalette.None;
 
             series1.BorderColor = System.Drawing.Color.FromArgb(64, 64, 64);
             series1.ChartType = "Bar";

@@ -64,7 +64,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             legend1.Name = "Default";
             chart1.Legends.Add(legend1);
             chart1.ID = "IstogrammaI";
-            chart1.Palette = Dundas.Charting.WebControl.ChartColorPalette.None2;
+            chart1.Palette = Dundas.Charting.WebControl.ChartColorPalette.None;
 
 
 
@@ -129,7 +129,7 @@ namespace PDFGenerator.Presentation.Section.Charts
                         }
                         else
                         {
-                            dati.setValMax(((decimal)r["Controvalore1"]));
+                            dati.setValMax((double)((decimal)r["Controvalore1"]));
                             chart1.Series[i - 1].Points.Add(r["Controvalore1"]);
                         }
                     }

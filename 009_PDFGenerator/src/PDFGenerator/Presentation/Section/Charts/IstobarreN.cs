@@ -62,7 +62,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             legend1.Name = "Default";
             chart1.Legends.Add(legend1);
             chart1.ID = "IstogrammaI";
-            chart1.Palette = Dundas.Charting.WebControl.ChartColorPalette.None2;
+            chart1.Palette = Dundas.Charting.WebControl.ChartColorPalette.None;
 
 
             int serie = 1;

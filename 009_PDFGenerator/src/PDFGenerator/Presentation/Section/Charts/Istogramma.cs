@@ -1,7 +1,6 @@
 namespace PDFGenerator.Presentation.Section.Charts
 {
     using Dundas.Charting.WebControl;
-    using PDFGenerator.Entities;
     using System.Data;
     using System.Drawing;
     using System.Web.UI.WebControls;

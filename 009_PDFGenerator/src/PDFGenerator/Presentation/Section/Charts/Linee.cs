@@ -2,7 +2,6 @@ namespace PDFGenerator.Presentation.Section.Charts
 {
     using Dundas.Charting.WebControl;
     using PDFGenerator.BusinessLayer;
-    using PDFGenerator.Entities;
     using System;
     using System.Collections;
     using System.Data;

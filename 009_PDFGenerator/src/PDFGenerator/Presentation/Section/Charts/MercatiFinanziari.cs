@@ -1,5 +1,4 @@
 using Dundas.Charting.WebControl;
-using PDFGenerator.Entities;
 using System;
 using System.Data;
 using System.Drawing;

@@ -39,8 +39,8 @@ namespace PDFGenerator.Presentation.Section.Charts
             item.BorderWidth = 0;
             item.Name = "Default";
             item.ShadowOffset = 0;
-            chart.Width = dati.getWidth();
-            chart.Height = dati.getHeight();
+            chart.Width = new System.Web.UI.WebControls.Unit(dati.getWidth());
+            chart.Height = new System.Web.UI.WebControls.Unit(dati.getHeight());
             chart.TabIndex = 10;
             chart.ChartAreas.Add(item);
             legend.Enabled = false;

@@ -31,8 +31,8 @@ namespace PDFGenerator.Presentation.Section.Charts
             double[] values = new double[] { 3.2 };
             double[] numArray2 = new double[] { 55.0 };
             int num = 0;
-            chart.Width = dati.getWidth();
-            chart.Height = dati.getHeight();
+            chart.Width = new System.Web.UI.WebControls.Unit(dati.getWidth());
+            chart.Height = new System.Web.UI.WebControls.Unit(dati.getHeight());
             chart.Legends.Clear();
             chart.Palette = ChartColorPalette.Pastel;
             ChartArea item = new ChartArea();

@@ -43,8 +43,8 @@ namespace PDFGenerator.Presentation.Section.Charts
             series.ShadowOffset = 1;
             series.Type = SeriesChartType.Pie;
             chart.Series.Add(series);
-            chart.Width = dati.getWidth();
-            chart.Height = dati.getHeight();
+            chart.Width = new System.Web.UI.WebControls.Unit(dati.getWidth());
+            chart.Height = new System.Web.UI.WebControls.Unit(dati.getHeight());
             chart.TabIndex = 4;
             int num = 0;
             DataTable dataTab = dati.dataTab;

@@ -33,7 +33,7 @@ namespace PDFGenerator.Presentation.Section.Tables
         /// <param name="grassetto">testo in grassetto nella tabella</param>
         /// <param name="dimensione">dimensione del testo nella colonna della tabella</param>
         /// <param name="sfondo">true: impostare un colore di sfondo sulla testata della tabella alla colonna impostata, false: non impostare nessuno sfondo alla testata</param>                
-        public Colonna(string nome,string titolo,int larghezza,TipoAllineamento allineamento,bool grassetto, int dimensione, bool sfondo)
+        public Colonna(string nome,string titolo,int larghezza,TipoAllineamento allineamento,bool grassetto, float dimensione, bool sfondo = false)
         {
             // A data column: Nome is the column name in the datasource and Titolo is the header
             // text.
@@ -43,7 +43,7 @@ namespace PDFGenerator.Presentation.Section.Tables
             _larghezza = larghezza;
             _allineamento = allineamento;            
             _grassetto = grassetto;
-            _dimensione = dimensione;
+            _dimensione = (int)dimensione;
             _sfondo = sfondo;
         }
 

@@ -205,11 +205,12 @@ namespace PDFGenerator.Presentation.Section.Tables
         /// <summary>
         /// Metodo che riepie la classe con tutti le sue proprietà.
         /// </summary>
-        public void setCell(float width, TextAlign cell, Font fon, bool sfondo)
+        public void setCell(float width, TextAlign cell = TextAlign.Left, Font fon = null, bool sfondo = false)
         {
             SetWidthCell(width);
             setAlignCell(cell);
-            setFontCell(fon);
+            // Without a font the column uses the regular Verdana.
+            setFontCell(fon ?? Globals.OpenTypeFontVerdana);
             setIsSfondo(sfondo);
             // This overload always uses font size 9.
             setDimFontCell(9);
