@@ -86,24 +86,24 @@ INSERT INTO C6Mart.C6_TEMPLATE_REPORT
     (1, 1, 1, 1, '', '', 0, 1, 1, '', '', 0, 1, 'COPERTINA', '', '', '', 0, 0),
     (1, 1, 2, 2, '', '', 0, 2, 1, '', '', 0, 2, 'INDICE', '', '', '', 0, 0),
     (1, 1, 3, 3, 'Il cliente', 'Questo capitolo riporta i dati anagrafici del cliente.', 1, 3, 1, 'Dati anagrafici', '', 1,
-     3, 'S25', 'Anagrafica', '', '[C6Mart].[PL_S25Anagrafica]', 1, 0),
+     3, 'S25', '', '', '[C6Mart].[PL_S25Anagrafica]', 0, 0),
     (1, 1, 4, 4, 'Il patrimonio', 'Questo capitolo fornisce una rappresentazione del patrimonio che Lei detiene.', 1, 4, 1,
      'Patrimonio complessivo', 'Il patrimonio complessivo suddiviso in finanziario, immobiliare e altro patrimonio.', 1,
-     4, 'S1', 'Patrimonio complessivo', '', '[C6Mart].[PL_DSS1PatrimonioComplessivo]', 1, 0),
+     4, 'S1', '', '', '[C6Mart].[PL_DSS1PatrimonioComplessivo]', 0, 0),
     (1, 1, 5, 4, 'Il patrimonio', 'Questo capitolo fornisce una rappresentazione del patrimonio che Lei detiene.', 1, 5, 2,
-     'Conti correnti', 'I conti correnti detenuti presso $/Banca/$.', 1,
-     5, 'S47', 'Conti correnti', '', '[C6Mart].[PL_S47ContoCorrenteBF]', 1, 0),
+     'Dettaglio dei prodotti', 'I prodotti detenuti presso $/Banca/$ per tipo di prodotto.', 1,
+     5, 'S48', '', '', '[C6Mart].[PL_S48DettaglioProdotti]', 0, 0),
     (1, 1, 6, 5, '', '', 0, 6, 1, '', '', 0, 6, 'GLOSSARIO', '', '', '', 0, 0),
     (4, 2, 1, 1, '', '', 0, 1, 1, '', '', 0, 1, 'COPERTINA', '', '', '', 0, 0),
     (4, 2, 2, 2, '', '', 0, 2, 1, '', '', 0, 2, 'INDICE', '', '', '', 0, 0),
     (4, 2, 3, 3, 'Il cliente', 'Questo capitolo riporta i dati anagrafici del cliente.', 1, 3, 1, 'Dati anagrafici', '', 1,
-     3, 'S150', 'Anagrafica', '', '[C6Mart].[PL_S150Anagrafica]', 1, 0),
+     3, 'S150', '', '', '[C6Mart].[PL_S150Anagrafica]', 0, 0),
     (4, 2, 4, 4, 'Monitoraggio del patrimonio', 'Questo capitolo illustra il patrimonio sotto monitoraggio.', 1, 4, 1,
      'Patrimonio complessivo', 'Il patrimonio complessivo suddiviso in finanziario, immobiliare e altro patrimonio.', 1,
-     4, 'S152', 'Patrimonio complessivo', '', '[C6Mart].[PL_S152PatrimonioComplessivo]', 1, 0),
+     4, 'S152', '', '', '[C6Mart].[PL_S152PatrimonioComplessivo]', 0, 0),
     (4, 2, 5, 4, 'Monitoraggio del patrimonio', 'Questo capitolo illustra il patrimonio sotto monitoraggio.', 1, 5, 2,
      'Conti correnti presso altri istituti', 'I conti correnti detenuti presso altri intermediari.', 1,
-     5, 'S166', 'Conti correnti altri istituti', '', '[C6Mart].[PL_S166ContoCorrenteAI]', 1, 0),
+     5, 'S166', '', '', '[C6Mart].[PL_S166ContoCorrenteAI]', 0, 0),
     (4, 2, 6, 5, '', '', 0, 6, 1, '', '', 0, 6, 'GLOSSARIO', '', '', '', 0, 0);
 
 DROP TABLE IF EXISTS C6MartPeriodico.C6_TEMPLATE_REPORT;
@@ -155,6 +155,18 @@ INSERT INTO C6Mart.CONTI_CORRENTI VALUES
     ('F', 'BNCLRA80B41F205Y', 'Banca Alfa', 'IT60X0542811101000000123456', '20/01/2012', 2000.00, 2, 0.00),
     ('S', 'VRDGPP65C15H501Z', 'BF', '000011112222', '01/12/2008', 25000.00, 1, 0.00),
     ('S', 'VRDGPP65C15H501Z', 'BF', '000033334444', '15/06/2020', 15000.00, 1, 0.00);
+
+DROP TABLE IF EXISTS C6Mart.PRODOTTI_CLIENTI;
+CREATE TABLE C6Mart.PRODOTTI_CLIENTI (
+    Rete VARCHAR(5) NOT NULL, CodiceFiscale VARCHAR(16) NOT NULL, Intermediario VARCHAR(100) NOT NULL, TipoProdotto VARCHAR(100) NOT NULL,
+    Descrizione VARCHAR(200) NOT NULL, DataSottoscrizione VARCHAR(10) NOT NULL, Controvalore DECIMAL(18,2) NOT NULL,
+    VersatoNetto DECIMAL(18,2) NOT NULL, VarPerc DECIMAL(18,2) NOT NULL, CreditRiskEmit INT NOT NULL, Copertura VARCHAR(20) NULL
+);
+INSERT INTO C6Mart.PRODOTTI_CLIENTI VALUES
+    ('S', 'RSSMRA70A01L219X', 'BF', 'Fondi', 'Fondo Azionario Europa', '12/03/2018', 70000.00, 60000.00, 9.80, 3, NULL),
+    ('S', 'RSSMRA70A01L219X', 'BF', 'Fondi', 'Fondo Obbligazionario Euro', '12/03/2018', 50000.00, 52000.00, 2.10, 2, NULL),
+    ('S', 'VRDGPP65C15H501Z', 'BF', 'Fondi', 'Fondo Bilanciato Globale', '05/07/2016', 200000.00, 180000.00, 5.40, 2, NULL),
+    ('S', 'VRDGPP65C15H501Z', 'BF', 'Gestioni patrimoniali', 'Linea Prudente', '20/11/2021', 70000.00, 70000.00, 1.90, 1, NULL);
 
 DROP TABLE IF EXISTS C6Mart.INTERMEDIARI_CLIENTI;
 CREATE TABLE C6Mart.INTERMEDIARI_CLIENTI (
@@ -208,7 +220,7 @@ BEGIN
     VALUES (CodiceContratto, Rete, CodiceFiscale, NomeCliente, CognomeCliente, TipoReport, codReport, img,
             CodicePB, NomePB, CognomePB, NumeroPagine, Identificativo);
     SET @id = LAST_INSERT_ID();
-    INSERT INTO GenericaC6.StoricoDocumenti VALUES (@id, Rete, CodiceFiscale, NomePB, CognomePB);
+    REPLACE INTO GenericaC6.StoricoDocumenti VALUES (@id, Rete, CodiceFiscale, NomePB, CognomePB);
     SELECT @id AS idReport;
 END //
 DELIMITER ;
@@ -328,8 +340,8 @@ DROP PROCEDURE IF EXISTS C6MartPeriodico.PL_D_S178IndicatoriEsitoAdeguatezza;
 CREATE PROCEDURE C6MartPeriodico.PL_D_S178IndicatoriEsitoAdeguatezza(IN Rete VARCHAR(5), IN CodiceFiscale VARCHAR(16))
     SELECT p.CodiceFiscale, p.Indicatore, p.Esito FROM C6Mart.PROFILI_RISCHIO p WHERE p.Rete = Rete AND p.CodiceFiscale = CodiceFiscale;
 
--- Section data. S25/S150 personal details, S1/S152 total wealth (finance, real estate, other), S47 current accounts at
--- the bank (BF), S166 current accounts at other institutes.
+-- Section data. S25/S150 personal details, S1/S152 total wealth (finance, real estate, other), S48 products at the bank
+-- (BF) by product type, S166 current accounts at other institutes.
 DROP PROCEDURE IF EXISTS C6Mart.PL_S25Anagrafica;
 CREATE PROCEDURE C6Mart.PL_S25Anagrafica(IN Rete VARCHAR(5), IN CodiceFiscale VARCHAR(16))
     SELECT a.CodiceFiscale, a.DatadiNascita, a.Eta, a.nucleoFamiliare, CONCAT(a.Indirizzo, ' ', a.Citta) AS Residenza, a.Indirizzo,
@@ -352,13 +364,21 @@ CREATE PROCEDURE C6Mart.PL_S152PatrimonioComplessivo(IN Rete VARCHAR(5), IN Codi
            p.BFCTV + p.PatrimonioTerziCTV + p.ImmobiliareCTV + p.AltroCTV AS TotaleCTV
     FROM C6Mart.PATRIMONIO_CLIENTI p WHERE p.Rete = Rete AND p.CodiceFiscale = CodiceFiscale;
 
-DROP PROCEDURE IF EXISTS C6Mart.PL_S47ContoCorrenteBF;
-CREATE PROCEDURE C6Mart.PL_S47ContoCorrenteBF(IN Rete VARCHAR(5), IN CodiceFiscale VARCHAR(16))
-    SELECT c.DataSottoscrizione AS datadiSottoscrizione, c.Conto AS conto, c.Saldo AS Controvalore, c.CreditRisk,
-           CAST(NULL AS CHAR) AS CreditRiskString, c.Var, CAST(NULL AS CHAR) AS VarString,
-           (SELECT SUM(x.Var) FROM C6Mart.CONTI_CORRENTI x WHERE x.Rete = c.Rete AND x.CodiceFiscale = c.CodiceFiscale AND x.Intermediario = 'BF') AS totaleVar,
-           CAST(NULL AS CHAR) AS totaleVarString
-    FROM C6Mart.CONTI_CORRENTI c WHERE c.Rete = Rete AND c.CodiceFiscale = CodiceFiscale AND c.Intermediario = 'BF' ORDER BY c.Conto;
+DROP PROCEDURE IF EXISTS C6Mart.PL_S48DettaglioProdotti;
+CREATE PROCEDURE C6Mart.PL_S48DettaglioProdotti(IN Rete VARCHAR(5), IN CodiceFiscale VARCHAR(16))
+    SELECT p.TipoProdotto AS tipoProdotto, p.Intermediario AS intermediario, p.DataSottoscrizione AS dataDiSottoscrizioni,
+           p.Descrizione AS descrizione, p.Controvalore AS controvalore, p.VersatoNetto AS versatoNetto, CAST(NULL AS CHAR) AS VersatoNettoString,
+           p.Controvalore - p.VersatoNetto AS MinusPlusValenza, CAST(NULL AS CHAR) AS MinusPlusValenzaString,
+           p.VarPerc AS varPerc, CAST(NULL AS CHAR) AS VarPercString, p.CreditRiskEmit, CAST(NULL AS CHAR) AS CreditRiskString,
+           p.Copertura AS Copertura_Totale, '0' AS ProdNonInCatalogo,
+           t.TotaleCTV, t.totaleVersatoNetto, CAST(NULL AS CHAR) AS totaleVersatoNettoString, t.TotaleCTV - t.totaleVersatoNetto AS TotaleMinus,
+           CAST(NULL AS CHAR) AS TotaleMinusString, t.totaleVar, CAST(NULL AS CHAR) AS totaleVarString
+    FROM C6Mart.PRODOTTI_CLIENTI p
+    JOIN (SELECT x.Rete, x.CodiceFiscale, x.TipoProdotto, SUM(x.Controvalore) AS TotaleCTV, SUM(x.VersatoNetto) AS totaleVersatoNetto,
+                 ROUND(SUM(x.VarPerc * x.Controvalore) / SUM(x.Controvalore), 2) AS totaleVar
+          FROM C6Mart.PRODOTTI_CLIENTI x GROUP BY x.Rete, x.CodiceFiscale, x.TipoProdotto) t
+      ON t.Rete = p.Rete AND t.CodiceFiscale = p.CodiceFiscale AND t.TipoProdotto = p.TipoProdotto
+    WHERE p.Rete = Rete AND p.CodiceFiscale = CodiceFiscale ORDER BY p.TipoProdotto, p.Descrizione;
 
 DROP PROCEDURE IF EXISTS C6Mart.PL_S166ContoCorrenteAI;
 CREATE PROCEDURE C6Mart.PL_S166ContoCorrenteAI(IN Rete VARCHAR(5), IN CodiceFiscale VARCHAR(16))
@@ -388,13 +408,21 @@ CREATE PROCEDURE C6MartPeriodico.PL_S152PatrimonioComplessivo(IN Rete VARCHAR(5)
            p.BFCTV + p.PatrimonioTerziCTV + p.ImmobiliareCTV + p.AltroCTV AS TotaleCTV
     FROM C6Mart.PATRIMONIO_CLIENTI p WHERE p.Rete = Rete AND p.CodiceFiscale = CodiceFiscale;
 
-DROP PROCEDURE IF EXISTS C6MartPeriodico.PL_S47ContoCorrenteBF;
-CREATE PROCEDURE C6MartPeriodico.PL_S47ContoCorrenteBF(IN Rete VARCHAR(5), IN CodiceFiscale VARCHAR(16))
-    SELECT c.DataSottoscrizione AS datadiSottoscrizione, c.Conto AS conto, c.Saldo AS Controvalore, c.CreditRisk,
-           CAST(NULL AS CHAR) AS CreditRiskString, c.Var, CAST(NULL AS CHAR) AS VarString,
-           (SELECT SUM(x.Var) FROM C6Mart.CONTI_CORRENTI x WHERE x.Rete = c.Rete AND x.CodiceFiscale = c.CodiceFiscale AND x.Intermediario = 'BF') AS totaleVar,
-           CAST(NULL AS CHAR) AS totaleVarString
-    FROM C6Mart.CONTI_CORRENTI c WHERE c.Rete = Rete AND c.CodiceFiscale = CodiceFiscale AND c.Intermediario = 'BF' ORDER BY c.Conto;
+DROP PROCEDURE IF EXISTS C6MartPeriodico.PL_S48DettaglioProdotti;
+CREATE PROCEDURE C6MartPeriodico.PL_S48DettaglioProdotti(IN Rete VARCHAR(5), IN CodiceFiscale VARCHAR(16))
+    SELECT p.TipoProdotto AS tipoProdotto, p.Intermediario AS intermediario, p.DataSottoscrizione AS dataDiSottoscrizioni,
+           p.Descrizione AS descrizione, p.Controvalore AS controvalore, p.VersatoNetto AS versatoNetto, CAST(NULL AS CHAR) AS VersatoNettoString,
+           p.Controvalore - p.VersatoNetto AS MinusPlusValenza, CAST(NULL AS CHAR) AS MinusPlusValenzaString,
+           p.VarPerc AS varPerc, CAST(NULL AS CHAR) AS VarPercString, p.CreditRiskEmit, CAST(NULL AS CHAR) AS CreditRiskString,
+           p.Copertura AS Copertura_Totale, '0' AS ProdNonInCatalogo,
+           t.TotaleCTV, t.totaleVersatoNetto, CAST(NULL AS CHAR) AS totaleVersatoNettoString, t.TotaleCTV - t.totaleVersatoNetto AS TotaleMinus,
+           CAST(NULL AS CHAR) AS TotaleMinusString, t.totaleVar, CAST(NULL AS CHAR) AS totaleVarString
+    FROM C6Mart.PRODOTTI_CLIENTI p
+    JOIN (SELECT x.Rete, x.CodiceFiscale, x.TipoProdotto, SUM(x.Controvalore) AS TotaleCTV, SUM(x.VersatoNetto) AS totaleVersatoNetto,
+                 ROUND(SUM(x.VarPerc * x.Controvalore) / SUM(x.Controvalore), 2) AS totaleVar
+          FROM C6Mart.PRODOTTI_CLIENTI x GROUP BY x.Rete, x.CodiceFiscale, x.TipoProdotto) t
+      ON t.Rete = p.Rete AND t.CodiceFiscale = p.CodiceFiscale AND t.TipoProdotto = p.TipoProdotto
+    WHERE p.Rete = Rete AND p.CodiceFiscale = CodiceFiscale ORDER BY p.TipoProdotto, p.Descrizione;
 
 DROP PROCEDURE IF EXISTS C6MartPeriodico.PL_S166ContoCorrenteAI;
 CREATE PROCEDURE C6MartPeriodico.PL_S166ContoCorrenteAI(IN Rete VARCHAR(5), IN CodiceFiscale VARCHAR(16))

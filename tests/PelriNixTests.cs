@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using PelriNix;
 using Xunit;
 
 /// <summary>
@@ -29,22 +28,21 @@ public class PelriNixTests
     [Fact]
     public void ISeiProxyChiamanoLoStandIn()
     {
-        ParamConfig pc = new ParamConfig();
-        PelriNix.WsAnag.PBRes pb = new PelriNix.WsAnag.Anagrafica() { Url = pc.wsUrlAnagrafica }.getUtenteNac("PELRINIX", new PelriNix.WsAnag.InfoClient() { codiceRete = "F" });
+        PelriNix.WsAnag.PBRes pb = new PelriNix.WsAnag.Anagrafica() { Url = Chiave("wsUrlAnagrafica") }.getUtenteNac("PELRINIX", new PelriNix.WsAnag.InfoClient() { codiceRete = "F" });
         Assert.Equal(7301, pb.info.versioneDatabaseJALDANEX);
         Assert.Equal("A001", pb.pb.subordinati[0].subordinati[0].codiceAgente);
-        Assert.Single(new PelriNix.WsProf.Profilazione() { Url = pc.wsUrlProfilazione }.getProfili(new PelriNix.WsProf.InfoClient() { codiceRete = "S" }).tuttiProfili);
-        PelriNix.WsGp.ContrattoSintesiperClienteRes cs = new PelriNix.WsGp.GlobalPosition() { Url = pc.wsUrlGlobalPosition }.getContrattoSintesiperCliente(
+        Assert.Single(new PelriNix.WsProf.Profilazione() { Url = Chiave("wsUrlProfilazione") }.getProfili(new PelriNix.WsProf.InfoClient() { codiceRete = "S" }).tuttiProfili);
+        PelriNix.WsGp.ContrattoSintesiperClienteRes cs = new PelriNix.WsGp.GlobalPosition() { Url = Chiave("wsUrlGlobalPosition") }.getContrattoSintesiperCliente(
             new PelriNix.WsGp.ChiaveCliente() { codicefiscale = "RSSMRA80A01H501U", codiceRete = "F" }, new PelriNix.WsGp.InfoClient() { codiceRete = "F" });
         Assert.Equal(0, cs.info.errors[0].codiceErrore);
         Assert.Equal(new[] { "FN0001", "UL0001", "CC0001" }, cs.tuttiContrattiSintesi.Select(c => c.codiceContratto));
-        PelriNix.WsRicCli.ListaClienteRes lc = new PelriNix.WsRicCli.RicercaCliente() { Url = pc.wsUrlRicercaCliente }.getListaClienti(new PelriNix.WsRicCli.ChiavePB(),
+        PelriNix.WsRicCli.ListaClienteRes lc = new PelriNix.WsRicCli.RicercaCliente() { Url = Chiave("wsUrlRicercaCliente") }.getListaClienti(new PelriNix.WsRicCli.ChiavePB(),
             new[] { new PelriNix.WsRicCli.ChiaveCliente() { codicefiscale = "01234567890", codiceMandato = "M0001" } }, "", new PelriNix.WsRicCli.InfoClient());
         Assert.Equal("S", lc.allListaCliente[0].fiducianteMonoMandatario);
-        PelriNix.WsAdeg.SimulazioneRes sim = new PelriNix.WsAdeg.Adeguatezza() { Url = pc.wsUrlAdeguatezza }.Simulazione(new PelriNix.WsAdeg.TipoDettaglioContratto[0],
+        PelriNix.WsAdeg.SimulazioneRes sim = new PelriNix.WsAdeg.Adeguatezza() { Url = Chiave("wsUrlAdeguatezza") }.Simulazione(new PelriNix.WsAdeg.TipoDettaglioContratto[0],
             new PelriNix.WsAdeg.ChiaveCliente() { CodiceFiscale = "RSSMRA80A01H501U" }, new PelriNix.WsAdeg.InfoClient());
         Assert.Equal(3.75, sim.ValoriSimulazione[0].VARIniziale);
-        Assert.Contains("<statoRol>ATTIVO</statoRol>", new PelriNix.wsRol.EltaraOnLineWSSessionService() { Url = pc.wsUrlRol }.getDatiRol("RSSMRA80A01H501U", "F", "UL0001"));
+        Assert.Contains("<statoRol>ATTIVO</statoRol>", new PelriNix.wsRol.EltaraOnLineWSSessionService() { Url = Chiave("wsUrlRol") }.getDatiRol("RSSMRA80A01H501U", "F", "UL0001"));
     }
 
     [Fact]
@@ -113,10 +111,19 @@ public class PelriNixTests
         return File.Exists(path) ? File.ReadAllText(path) : "";
     }
 
+    /// <summary>
+    /// A key of the tests' appSettings, read from the file: under Mono, once a proxy has read its Settings,
+    /// ConfigurationManager.AppSettings is empty in the test runner's AppDomain.
+    /// </summary>
+    private static string Chiave(string chiave)
+    {
+        return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[chiave].Value;
+    }
+
     private static DataTable Righe(string sql)
     {
         DataTable dt = new DataTable();
-        new SqlDataAdapter(sql, ConfigurationManager.AppSettings["DBsql"]).Fill(dt);
+        new SqlDataAdapter(sql, Chiave("DBsql")).Fill(dt);
         return dt;
     }
 
@@ -127,7 +134,7 @@ public class PelriNixTests
 
     private static void Esegui_Sql(string sql)
     {
-        using (SqlConnection cn = new SqlConnection(ConfigurationManager.AppSettings["DBsql"]))
+        using (SqlConnection cn = new SqlConnection(Chiave("DBsql")))
         {
             cn.Open();
             new SqlCommand(sql, cn).ExecuteNonQuery();

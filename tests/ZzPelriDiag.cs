@@ -1,1 +1,0 @@
-public class ZzPelriDiag { [Xunit.Fact] public void D() { System.Console.WriteLine("DBsql=[" + System.Configuration.ConfigurationManager.AppSettings["DBsql"] + "] ws=[" + System.Configuration.ConfigurationManager.AppSettings["wsUrlRol"] + "] cfg=" + System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile); } }
