@@ -64,7 +64,7 @@ CREATE PROCEDURE C6Mart.GESTIONE_S_ClientiDaElaborare(IN Numero INT)
     SELECT * FROM C6Mart.CLIENTI_REPORT ORDER BY Ordine LIMIT Numero;
 
 -- Report models: chapter, paragraph and section rows in print order. Model 1 is the DIAGNOSI (report 1), model 2 the
--- MONITORAGGIO (report 4); the periodic copy in C6MartPeriodico names the periodic procedures.
+-- MONITORAGGIO (report 4); the periodic copy in C6MartPeriodico names the periodic procedures and speaks of the quarter.
 DROP TABLE IF EXISTS C6Mart.C6_TEMPLATE_REPORT;
 CREATE TABLE C6Mart.C6_TEMPLATE_REPORT (
     idReport INT NOT NULL, idModello INT NOT NULL, Ordine INT NOT NULL,
@@ -109,7 +109,8 @@ INSERT INTO C6Mart.C6_TEMPLATE_REPORT
 DROP TABLE IF EXISTS C6MartPeriodico.C6_TEMPLATE_REPORT;
 CREATE TABLE C6MartPeriodico.C6_TEMPLATE_REPORT LIKE C6Mart.C6_TEMPLATE_REPORT;
 INSERT INTO C6MartPeriodico.C6_TEMPLATE_REPORT SELECT * FROM C6Mart.C6_TEMPLATE_REPORT;
-UPDATE C6MartPeriodico.C6_TEMPLATE_REPORT SET querySqlSezione = REPLACE(querySqlSezione, '[C6Mart].', '[C6MartPeriodico].');
+UPDATE C6MartPeriodico.C6_TEMPLATE_REPORT SET querySqlSezione = REPLACE(querySqlSezione, '[C6Mart].', '[C6MartPeriodico].'),
+    titoloCapitolo = REPLACE(titoloCapitolo, 'Il patrimonio', 'Il patrimonio nel trimestre');
 
 -- Constraints of the sections of a model (SezioneFisica = section code); none for these models.
 DROP TABLE IF EXISTS C6Mart.C6_VINCOLI;

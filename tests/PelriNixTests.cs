@@ -96,10 +96,12 @@ public class PelriNixTests
         ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "JALDANEXConsole.exe") + "\" " + string.Join(" ", args))
         {
             UseShellExecute = false,
+            RedirectStandardError = true,
             WorkingDirectory = cartella,
         };
         using (Process p = Process.Start(psi))
         {
+            p.StandardError.ReadToEnd();
             p.WaitForExit();
             return p.ExitCode;
         }

@@ -6,1919 +6,628 @@ namespace PelriNix.WsGp {
     
     
     public partial class GlobalPosition {
-        
         private getSiaRIDCompletedEventHandler az;
-        
         private getIntestatariCompletedEventHandler ba;
-        
         private getIndirizzoCompletedEventHandler bb;
-        
         private getContrattoSintesiperClienteCompletedEventHandler bc;
-        
         private getContrattoSintesiConTmdCompletedEventHandler bd;
-        
         private getListaContrattiperClienteCompletedEventHandler be;
-        
         private getContrattoFondoCaratteristicheCompletedEventHandler bf;
-        
         private getContrattoFondoSaldoCompletedEventHandler bg;
-        
         private getContrattoFondoMovimentoCompletedEventHandler bh;
-        
         private getContrattoDossierTitoliCaratteristicheCompletedEventHandler bi;
-        
         private getContrattoDossierTitoliSaldoCompletedEventHandler bj;
-        
         private getContrattoDossierTitoliMovimentoCompletedEventHandler bk;
-        
         private getContrattoContoCorrenteCaratteristicheCompletedEventHandler bl;
-        
         private getContrattoContoCorrenteSaldoCompletedEventHandler bm;
-        
         private getContrattoContoCorrenteMovimentoCompletedEventHandler bn;
-        
         private getContrattoContoCorrenteServiziCompletedEventHandler bo;
-        
         private getContrattoFinancialAgeCaratteristicheCompletedEventHandler bp;
-        
         private getContrattoFinancialAgeSaldoCompletedEventHandler bq;
-        
         private getIntestatariFinancialAgeCompletedEventHandler br;
-        
         private getContrattoGestioneCaratteristicheCompletedEventHandler bs;
-        
         private getContrattoGestioneSaldoCompletedEventHandler bt;
-        
         private getContrattoGestioneSaldoCompartoCompletedEventHandler bu;
-        
         private getContrattoGestioneMovimentoCompletedEventHandler bv;
-        
         private getContrattoVitazzurraCCCaratteristicheCompletedEventHandler bw;
-        
         private getIntestatarioVitazzurraCCCompletedEventHandler bx;
-        
         private getContrattoVitazzurraCCPremiCompletedEventHandler bz;
-        
         private getContrattoVitazzurraCCMovimentoCompletedEventHandler ca;
-        
         private getContrattoVitazzurraCCPrestazioneCompletedEventHandler cb;
-        
         private getContrattoProtezioneCaratteristicheCompletedEventHandler cc;
-        
         private getContrattoProtezioneCoperturaCompletedEventHandler cd;
-        
         private getContrattoFondoPensioneCaratteristicheCompletedEventHandler ce;
-        
         private getContrattoFondoPensioneSaldoCompletedEventHandler cf;
-        
         private getContrattoFondoPensioneVersAnnoCompletedEventHandler cg;
-        
         private getContrattoFondoPensioneMovxCompartoCompletedEventHandler ch;
-        
         private getContrattoFondoPensioneMovxAnnoCompletedEventHandler ci;
-        
         private getContrattoPolizzaVivaCaratteristicheCompletedEventHandler cj;
-        
         private getIntestatarioPolizzaVivaCompletedEventHandler ck;
-        
         private getContrattoPolizzaVivaPremiCompletedEventHandler cl;
-        
         private getContrattoPolizzaVivaMovimentoCompletedEventHandler cm;
-        
         private getContrattoPolizzaVivaPrestazioneCompletedEventHandler cn;
-        
         private getContrattoIndexLinkedCaratteristicheCompletedEventHandler co;
-        
         private getIntestatarioIndexLinkedCompletedEventHandler cp;
-        
         private getContrattoIndexLinkedPremiCompletedEventHandler cq;
-        
         private getContrattoIndexLinkedMovimentoCompletedEventHandler cr;
-        
         private getContrattoIndexLinkedPrestazioneCompletedEventHandler cs;
-        
         private getContrattoPPFCaratteristicheCompletedEventHandler ct;
-        
         private getIntestatarioPPFCompletedEventHandler cu;
-        
         private getContrattoPPFPremiCompletedEventHandler cv;
-        
         private getContrattoPPFMovimentoCompletedEventHandler cw;
-        
         private getContrattoPPFPrestazioneCompletedEventHandler cx;
-        
         private getContrattoFCertaCaratteristicheCompletedEventHandler cy;
-        
         private getContrattoFCertaIntestatarioCompletedEventHandler cz;
-        
         private getContrattoFCertaBeneficiarioCompletedEventHandler db;
-        
         private getContrattoFCertaPrestazioneCompletedEventHandler dc;
-        
         private getContrattoVitazzurraCaratteristicheCompletedEventHandler dd;
-        
         private getContrattoVitazzurraIntestatarioCompletedEventHandler de;
-        
         private getContrattoVitazzurraPremiCompletedEventHandler df;
-        
         private getContrattoVitazzurraMovimentoCompletedEventHandler dg;
-        
         private getContrattoVitazzurraPrestazioneCompletedEventHandler dh;
-        
         private getContrattoFGPatrimoniSaldoCompletedEventHandler di;
-        
         private getContrattoFPPensioneCaratteristicheCompletedEventHandler dj;
-        
         private getContrattoFPPensioneSaldoCompletedEventHandler dk;
-        
         private getContrattoSintesiperClienteFASE1CompletedEventHandler dl;
-        
         private getContrattoUnitLinkedSaldoCompletedEventHandler dm;
-        
         private getContrattoGestioneCaratteristicheContenitoreCompletedEventHandler dn;
-        
         private getContrattoGestioneSaldoContenitoreCompletedEventHandler dp;
-        
         private getContrattoGestioneSaldoCompartoContenitoreCompletedEventHandler dq;
-        
         private getPartiteViaggiantiInvCompletedEventHandler dr;
-        
         private getPartiteViaggiantiDisInvCompletedEventHandler ds;
-        
         private getPartiteViaggiantiCompletedEventHandler du;
         
     }
     
+    public class RisultatoCompletedEventArgs<T> : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal RisultatoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public T Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((T)(this.results[0]));
+            }
+        }
+    }
+    
     public delegate void getSiaRIDCompletedEventHandler(object sender, getSiaRIDCompletedEventArgs e);
-    
-    public partial class getSiaRIDCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getSiaRIDCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public SiaRIDRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((SiaRIDRes)(this.results[0]));
-            }
-        }
+    public class getSiaRIDCompletedEventArgs : RisultatoCompletedEventArgs<SiaRIDRes> {
+        internal getSiaRIDCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getIntestatariCompletedEventHandler(object sender, getIntestatariCompletedEventArgs e);
-    
-    public partial class getIntestatariCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getIntestatariCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public IntestatariRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((IntestatariRes)(this.results[0]));
-            }
-        }
+    public class getIntestatariCompletedEventArgs : RisultatoCompletedEventArgs<IntestatariRes> {
+        internal getIntestatariCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getIndirizzoCompletedEventHandler(object sender, getIndirizzoCompletedEventArgs e);
-    
-    public partial class getIndirizzoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getIndirizzoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public IndirizzoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((IndirizzoRes)(this.results[0]));
-            }
-        }
+    public class getIndirizzoCompletedEventArgs : RisultatoCompletedEventArgs<IndirizzoRes> {
+        internal getIndirizzoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoSintesiperClienteCompletedEventHandler(object sender, getContrattoSintesiperClienteCompletedEventArgs e);
-    
-    public partial class getContrattoSintesiperClienteCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoSintesiperClienteCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoSintesiperClienteRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoSintesiperClienteRes)(this.results[0]));
-            }
-        }
+    public class getContrattoSintesiperClienteCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoSintesiperClienteRes> {
+        internal getContrattoSintesiperClienteCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoSintesiConTmdCompletedEventHandler(object sender, getContrattoSintesiConTmdCompletedEventArgs e);
-    
-    public partial class getContrattoSintesiConTmdCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoSintesiConTmdCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoSintesiConTmdRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoSintesiConTmdRes)(this.results[0]));
-            }
-        }
+    public class getContrattoSintesiConTmdCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoSintesiConTmdRes> {
+        internal getContrattoSintesiConTmdCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getListaContrattiperClienteCompletedEventHandler(object sender, getListaContrattiperClienteCompletedEventArgs e);
-    
-    public partial class getListaContrattiperClienteCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getListaContrattiperClienteCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ListaContrattiperClienteRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ListaContrattiperClienteRes)(this.results[0]));
-            }
-        }
+    public class getListaContrattiperClienteCompletedEventArgs : RisultatoCompletedEventArgs<ListaContrattiperClienteRes> {
+        internal getListaContrattiperClienteCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFondoCaratteristicheCompletedEventHandler(object sender, getContrattoFondoCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoFondoCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFondoCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFondoCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFondoCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFondoCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFondoCaratteristicheRes> {
+        internal getContrattoFondoCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFondoSaldoCompletedEventHandler(object sender, getContrattoFondoSaldoCompletedEventArgs e);
-    
-    public partial class getContrattoFondoSaldoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFondoSaldoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFondoSaldoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFondoSaldoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFondoSaldoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFondoSaldoRes> {
+        internal getContrattoFondoSaldoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFondoMovimentoCompletedEventHandler(object sender, getContrattoFondoMovimentoCompletedEventArgs e);
-    
-    public partial class getContrattoFondoMovimentoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFondoMovimentoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFondoMovimentoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFondoMovimentoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFondoMovimentoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFondoMovimentoRes> {
+        internal getContrattoFondoMovimentoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoDossierTitoliCaratteristicheCompletedEventHandler(object sender, getContrattoDossierTitoliCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoDossierTitoliCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoDossierTitoliCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoDossierTitoliCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoDossierTitoliCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoDossierTitoliCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoDossierTitoliCaratteristicheRes> {
+        internal getContrattoDossierTitoliCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoDossierTitoliSaldoCompletedEventHandler(object sender, getContrattoDossierTitoliSaldoCompletedEventArgs e);
-    
-    public partial class getContrattoDossierTitoliSaldoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoDossierTitoliSaldoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoDossierTitoliSaldoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoDossierTitoliSaldoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoDossierTitoliSaldoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoDossierTitoliSaldoRes> {
+        internal getContrattoDossierTitoliSaldoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoDossierTitoliMovimentoCompletedEventHandler(object sender, getContrattoDossierTitoliMovimentoCompletedEventArgs e);
-    
-    public partial class getContrattoDossierTitoliMovimentoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoDossierTitoliMovimentoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoDossierTitoliMovimentoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoDossierTitoliMovimentoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoDossierTitoliMovimentoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoDossierTitoliMovimentoRes> {
+        internal getContrattoDossierTitoliMovimentoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoContoCorrenteCaratteristicheCompletedEventHandler(object sender, getContrattoContoCorrenteCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoContoCorrenteCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoContoCorrenteCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoContoCorrenteCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoContoCorrenteCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoContoCorrenteCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoContoCorrenteCaratteristicheRes> {
+        internal getContrattoContoCorrenteCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoContoCorrenteSaldoCompletedEventHandler(object sender, getContrattoContoCorrenteSaldoCompletedEventArgs e);
-    
-    public partial class getContrattoContoCorrenteSaldoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoContoCorrenteSaldoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoContoCorrenteSaldoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoContoCorrenteSaldoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoContoCorrenteSaldoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoContoCorrenteSaldoRes> {
+        internal getContrattoContoCorrenteSaldoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoContoCorrenteMovimentoCompletedEventHandler(object sender, getContrattoContoCorrenteMovimentoCompletedEventArgs e);
-    
-    public partial class getContrattoContoCorrenteMovimentoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoContoCorrenteMovimentoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoContoCorrenteMovimentoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoContoCorrenteMovimentoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoContoCorrenteMovimentoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoContoCorrenteMovimentoRes> {
+        internal getContrattoContoCorrenteMovimentoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoContoCorrenteServiziCompletedEventHandler(object sender, getContrattoContoCorrenteServiziCompletedEventArgs e);
-    
-    public partial class getContrattoContoCorrenteServiziCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoContoCorrenteServiziCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoContoCorrenteServiziRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoContoCorrenteServiziRes)(this.results[0]));
-            }
-        }
+    public class getContrattoContoCorrenteServiziCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoContoCorrenteServiziRes> {
+        internal getContrattoContoCorrenteServiziCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFinancialAgeCaratteristicheCompletedEventHandler(object sender, getContrattoFinancialAgeCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoFinancialAgeCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFinancialAgeCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFinancialAgeCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFinancialAgeCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFinancialAgeCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFinancialAgeCaratteristicheRes> {
+        internal getContrattoFinancialAgeCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFinancialAgeSaldoCompletedEventHandler(object sender, getContrattoFinancialAgeSaldoCompletedEventArgs e);
-    
-    public partial class getContrattoFinancialAgeSaldoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFinancialAgeSaldoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFinancialAgeSaldoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFinancialAgeSaldoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFinancialAgeSaldoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFinancialAgeSaldoRes> {
+        internal getContrattoFinancialAgeSaldoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getIntestatariFinancialAgeCompletedEventHandler(object sender, getIntestatariFinancialAgeCompletedEventArgs e);
-    
-    public partial class getIntestatariFinancialAgeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getIntestatariFinancialAgeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public IntestatarioFinancialAgeRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((IntestatarioFinancialAgeRes)(this.results[0]));
-            }
-        }
+    public class getIntestatariFinancialAgeCompletedEventArgs : RisultatoCompletedEventArgs<IntestatarioFinancialAgeRes> {
+        internal getIntestatariFinancialAgeCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoGestioneCaratteristicheCompletedEventHandler(object sender, getContrattoGestioneCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoGestioneCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoGestioneCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoGestioneCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoGestioneCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoGestioneCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoGestioneCaratteristicheRes> {
+        internal getContrattoGestioneCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoGestioneSaldoCompletedEventHandler(object sender, getContrattoGestioneSaldoCompletedEventArgs e);
-    
-    public partial class getContrattoGestioneSaldoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoGestioneSaldoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoGestioneSaldoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoGestioneSaldoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoGestioneSaldoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoGestioneSaldoRes> {
+        internal getContrattoGestioneSaldoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoGestioneSaldoCompartoCompletedEventHandler(object sender, getContrattoGestioneSaldoCompartoCompletedEventArgs e);
-    
-    public partial class getContrattoGestioneSaldoCompartoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoGestioneSaldoCompartoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoGestioneSaldoCompartoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoGestioneSaldoCompartoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoGestioneSaldoCompartoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoGestioneSaldoCompartoRes> {
+        internal getContrattoGestioneSaldoCompartoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoGestioneMovimentoCompletedEventHandler(object sender, getContrattoGestioneMovimentoCompletedEventArgs e);
-    
-    public partial class getContrattoGestioneMovimentoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoGestioneMovimentoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoGestioneMovimentoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoGestioneMovimentoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoGestioneMovimentoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoGestioneMovimentoRes> {
+        internal getContrattoGestioneMovimentoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoVitazzurraCCCaratteristicheCompletedEventHandler(object sender, getContrattoVitazzurraCCCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoVitazzurraCCCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoVitazzurraCCCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoVitazzurraCCCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoVitazzurraCCCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoVitazzurraCCCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoVitazzurraCCCaratteristicheRes> {
+        internal getContrattoVitazzurraCCCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getIntestatarioVitazzurraCCCompletedEventHandler(object sender, getIntestatarioVitazzurraCCCompletedEventArgs e);
-    
-    public partial class getIntestatarioVitazzurraCCCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getIntestatarioVitazzurraCCCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public IntestatarioVitazzurraCCRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((IntestatarioVitazzurraCCRes)(this.results[0]));
-            }
-        }
+    public class getIntestatarioVitazzurraCCCompletedEventArgs : RisultatoCompletedEventArgs<IntestatarioVitazzurraCCRes> {
+        internal getIntestatarioVitazzurraCCCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoVitazzurraCCPremiCompletedEventHandler(object sender, getContrattoVitazzurraCCPremiCompletedEventArgs e);
-    
-    public partial class getContrattoVitazzurraCCPremiCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoVitazzurraCCPremiCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoVitazzurraCCPremiRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoVitazzurraCCPremiRes)(this.results[0]));
-            }
-        }
+    public class getContrattoVitazzurraCCPremiCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoVitazzurraCCPremiRes> {
+        internal getContrattoVitazzurraCCPremiCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoVitazzurraCCMovimentoCompletedEventHandler(object sender, getContrattoVitazzurraCCMovimentoCompletedEventArgs e);
-    
-    public partial class getContrattoVitazzurraCCMovimentoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoVitazzurraCCMovimentoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoVitazzurraCCMovimentoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoVitazzurraCCMovimentoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoVitazzurraCCMovimentoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoVitazzurraCCMovimentoRes> {
+        internal getContrattoVitazzurraCCMovimentoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoVitazzurraCCPrestazioneCompletedEventHandler(object sender, getContrattoVitazzurraCCPrestazioneCompletedEventArgs e);
-    
-    public partial class getContrattoVitazzurraCCPrestazioneCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoVitazzurraCCPrestazioneCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoVitazzurraCCPrestazioneRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoVitazzurraCCPrestazioneRes)(this.results[0]));
-            }
-        }
+    public class getContrattoVitazzurraCCPrestazioneCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoVitazzurraCCPrestazioneRes> {
+        internal getContrattoVitazzurraCCPrestazioneCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoProtezioneCaratteristicheCompletedEventHandler(object sender, getContrattoProtezioneCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoProtezioneCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoProtezioneCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoProtezioneCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoProtezioneCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoProtezioneCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoProtezioneCaratteristicheRes> {
+        internal getContrattoProtezioneCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoProtezioneCoperturaCompletedEventHandler(object sender, getContrattoProtezioneCoperturaCompletedEventArgs e);
-    
-    public partial class getContrattoProtezioneCoperturaCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoProtezioneCoperturaCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoProtezioneCoperturaRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoProtezioneCoperturaRes)(this.results[0]));
-            }
-        }
+    public class getContrattoProtezioneCoperturaCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoProtezioneCoperturaRes> {
+        internal getContrattoProtezioneCoperturaCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFondoPensioneCaratteristicheCompletedEventHandler(object sender, getContrattoFondoPensioneCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoFondoPensioneCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFondoPensioneCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFondoPensioneCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFondoPensioneCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFondoPensioneCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFondoPensioneCaratteristicheRes> {
+        internal getContrattoFondoPensioneCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFondoPensioneSaldoCompletedEventHandler(object sender, getContrattoFondoPensioneSaldoCompletedEventArgs e);
-    
-    public partial class getContrattoFondoPensioneSaldoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFondoPensioneSaldoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFondoPensioneSaldoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFondoPensioneSaldoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFondoPensioneSaldoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFondoPensioneSaldoRes> {
+        internal getContrattoFondoPensioneSaldoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFondoPensioneVersAnnoCompletedEventHandler(object sender, getContrattoFondoPensioneVersAnnoCompletedEventArgs e);
-    
-    public partial class getContrattoFondoPensioneVersAnnoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFondoPensioneVersAnnoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFondoPensioneVersAnnoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFondoPensioneVersAnnoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFondoPensioneVersAnnoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFondoPensioneVersAnnoRes> {
+        internal getContrattoFondoPensioneVersAnnoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFondoPensioneMovxCompartoCompletedEventHandler(object sender, getContrattoFondoPensioneMovxCompartoCompletedEventArgs e);
-    
-    public partial class getContrattoFondoPensioneMovxCompartoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFondoPensioneMovxCompartoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFondoPensioneMovimentoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFondoPensioneMovimentoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFondoPensioneMovxCompartoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFondoPensioneMovimentoRes> {
+        internal getContrattoFondoPensioneMovxCompartoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFondoPensioneMovxAnnoCompletedEventHandler(object sender, getContrattoFondoPensioneMovxAnnoCompletedEventArgs e);
-    
-    public partial class getContrattoFondoPensioneMovxAnnoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFondoPensioneMovxAnnoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFondoPensioneMovimentoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFondoPensioneMovimentoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFondoPensioneMovxAnnoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFondoPensioneMovimentoRes> {
+        internal getContrattoFondoPensioneMovxAnnoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoPolizzaVivaCaratteristicheCompletedEventHandler(object sender, getContrattoPolizzaVivaCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoPolizzaVivaCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoPolizzaVivaCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoPolizzaVivaCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoPolizzaVivaCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoPolizzaVivaCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoPolizzaVivaCaratteristicheRes> {
+        internal getContrattoPolizzaVivaCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getIntestatarioPolizzaVivaCompletedEventHandler(object sender, getIntestatarioPolizzaVivaCompletedEventArgs e);
-    
-    public partial class getIntestatarioPolizzaVivaCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getIntestatarioPolizzaVivaCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public IntestatarioPolizzaVivaRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((IntestatarioPolizzaVivaRes)(this.results[0]));
-            }
-        }
+    public class getIntestatarioPolizzaVivaCompletedEventArgs : RisultatoCompletedEventArgs<IntestatarioPolizzaVivaRes> {
+        internal getIntestatarioPolizzaVivaCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoPolizzaVivaPremiCompletedEventHandler(object sender, getContrattoPolizzaVivaPremiCompletedEventArgs e);
-    
-    public partial class getContrattoPolizzaVivaPremiCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoPolizzaVivaPremiCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoPolizzaVivaPremiRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoPolizzaVivaPremiRes)(this.results[0]));
-            }
-        }
+    public class getContrattoPolizzaVivaPremiCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoPolizzaVivaPremiRes> {
+        internal getContrattoPolizzaVivaPremiCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoPolizzaVivaMovimentoCompletedEventHandler(object sender, getContrattoPolizzaVivaMovimentoCompletedEventArgs e);
-    
-    public partial class getContrattoPolizzaVivaMovimentoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoPolizzaVivaMovimentoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoPolizzaVivaMovimentoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoPolizzaVivaMovimentoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoPolizzaVivaMovimentoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoPolizzaVivaMovimentoRes> {
+        internal getContrattoPolizzaVivaMovimentoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoPolizzaVivaPrestazioneCompletedEventHandler(object sender, getContrattoPolizzaVivaPrestazioneCompletedEventArgs e);
-    
-    public partial class getContrattoPolizzaVivaPrestazioneCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoPolizzaVivaPrestazioneCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoPolizzaVivaPrestazioneRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoPolizzaVivaPrestazioneRes)(this.results[0]));
-            }
-        }
+    public class getContrattoPolizzaVivaPrestazioneCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoPolizzaVivaPrestazioneRes> {
+        internal getContrattoPolizzaVivaPrestazioneCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoIndexLinkedCaratteristicheCompletedEventHandler(object sender, getContrattoIndexLinkedCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoIndexLinkedCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoIndexLinkedCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoIndexLinkedCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoIndexLinkedCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoIndexLinkedCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoIndexLinkedCaratteristicheRes> {
+        internal getContrattoIndexLinkedCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getIntestatarioIndexLinkedCompletedEventHandler(object sender, getIntestatarioIndexLinkedCompletedEventArgs e);
-    
-    public partial class getIntestatarioIndexLinkedCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getIntestatarioIndexLinkedCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public IntestatarioIndexLinkedRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((IntestatarioIndexLinkedRes)(this.results[0]));
-            }
-        }
+    public class getIntestatarioIndexLinkedCompletedEventArgs : RisultatoCompletedEventArgs<IntestatarioIndexLinkedRes> {
+        internal getIntestatarioIndexLinkedCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoIndexLinkedPremiCompletedEventHandler(object sender, getContrattoIndexLinkedPremiCompletedEventArgs e);
-    
-    public partial class getContrattoIndexLinkedPremiCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoIndexLinkedPremiCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoIndexLinkedPremiRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoIndexLinkedPremiRes)(this.results[0]));
-            }
-        }
+    public class getContrattoIndexLinkedPremiCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoIndexLinkedPremiRes> {
+        internal getContrattoIndexLinkedPremiCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoIndexLinkedMovimentoCompletedEventHandler(object sender, getContrattoIndexLinkedMovimentoCompletedEventArgs e);
-    
-    public partial class getContrattoIndexLinkedMovimentoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoIndexLinkedMovimentoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoIndexLinkedMovimentoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoIndexLinkedMovimentoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoIndexLinkedMovimentoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoIndexLinkedMovimentoRes> {
+        internal getContrattoIndexLinkedMovimentoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoIndexLinkedPrestazioneCompletedEventHandler(object sender, getContrattoIndexLinkedPrestazioneCompletedEventArgs e);
-    
-    public partial class getContrattoIndexLinkedPrestazioneCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoIndexLinkedPrestazioneCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoIndexLinkedPrestazioneRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoIndexLinkedPrestazioneRes)(this.results[0]));
-            }
-        }
+    public class getContrattoIndexLinkedPrestazioneCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoIndexLinkedPrestazioneRes> {
+        internal getContrattoIndexLinkedPrestazioneCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoPPFCaratteristicheCompletedEventHandler(object sender, getContrattoPPFCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoPPFCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoPPFCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoPPFCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoPPFCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoPPFCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoPPFCaratteristicheRes> {
+        internal getContrattoPPFCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getIntestatarioPPFCompletedEventHandler(object sender, getIntestatarioPPFCompletedEventArgs e);
-    
-    public partial class getIntestatarioPPFCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getIntestatarioPPFCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public IntestatarioPPFRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((IntestatarioPPFRes)(this.results[0]));
-            }
-        }
+    public class getIntestatarioPPFCompletedEventArgs : RisultatoCompletedEventArgs<IntestatarioPPFRes> {
+        internal getIntestatarioPPFCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoPPFPremiCompletedEventHandler(object sender, getContrattoPPFPremiCompletedEventArgs e);
-    
-    public partial class getContrattoPPFPremiCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoPPFPremiCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoPPFPremiRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoPPFPremiRes)(this.results[0]));
-            }
-        }
+    public class getContrattoPPFPremiCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoPPFPremiRes> {
+        internal getContrattoPPFPremiCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoPPFMovimentoCompletedEventHandler(object sender, getContrattoPPFMovimentoCompletedEventArgs e);
-    
-    public partial class getContrattoPPFMovimentoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoPPFMovimentoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoPPFMovimentoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoPPFMovimentoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoPPFMovimentoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoPPFMovimentoRes> {
+        internal getContrattoPPFMovimentoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoPPFPrestazioneCompletedEventHandler(object sender, getContrattoPPFPrestazioneCompletedEventArgs e);
-    
-    public partial class getContrattoPPFPrestazioneCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoPPFPrestazioneCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoPPFPrestazioneRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoPPFPrestazioneRes)(this.results[0]));
-            }
-        }
+    public class getContrattoPPFPrestazioneCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoPPFPrestazioneRes> {
+        internal getContrattoPPFPrestazioneCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFCertaCaratteristicheCompletedEventHandler(object sender, getContrattoFCertaCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoFCertaCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFCertaCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFCertaCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFCertaCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFCertaCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFCertaCaratteristicheRes> {
+        internal getContrattoFCertaCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFCertaIntestatarioCompletedEventHandler(object sender, getContrattoFCertaIntestatarioCompletedEventArgs e);
-    
-    public partial class getContrattoFCertaIntestatarioCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFCertaIntestatarioCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFCertaIntestatarioRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFCertaIntestatarioRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFCertaIntestatarioCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFCertaIntestatarioRes> {
+        internal getContrattoFCertaIntestatarioCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFCertaBeneficiarioCompletedEventHandler(object sender, getContrattoFCertaBeneficiarioCompletedEventArgs e);
-    
-    public partial class getContrattoFCertaBeneficiarioCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFCertaBeneficiarioCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFCertaBeneficiarioRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFCertaBeneficiarioRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFCertaBeneficiarioCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFCertaBeneficiarioRes> {
+        internal getContrattoFCertaBeneficiarioCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFCertaPrestazioneCompletedEventHandler(object sender, getContrattoFCertaPrestazioneCompletedEventArgs e);
-    
-    public partial class getContrattoFCertaPrestazioneCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFCertaPrestazioneCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFCertaPrestazioneRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFCertaPrestazioneRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFCertaPrestazioneCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFCertaPrestazioneRes> {
+        internal getContrattoFCertaPrestazioneCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoVitazzurraCaratteristicheCompletedEventHandler(object sender, getContrattoVitazzurraCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoVitazzurraCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoVitazzurraCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoVitazzurraCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoVitazzurraCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoVitazzurraCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoVitazzurraCaratteristicheRes> {
+        internal getContrattoVitazzurraCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoVitazzurraIntestatarioCompletedEventHandler(object sender, getContrattoVitazzurraIntestatarioCompletedEventArgs e);
-    
-    public partial class getContrattoVitazzurraIntestatarioCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoVitazzurraIntestatarioCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoVitazzurraIntestatarioRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoVitazzurraIntestatarioRes)(this.results[0]));
-            }
-        }
+    public class getContrattoVitazzurraIntestatarioCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoVitazzurraIntestatarioRes> {
+        internal getContrattoVitazzurraIntestatarioCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoVitazzurraPremiCompletedEventHandler(object sender, getContrattoVitazzurraPremiCompletedEventArgs e);
-    
-    public partial class getContrattoVitazzurraPremiCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoVitazzurraPremiCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoVitazzurraPremiRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoVitazzurraPremiRes)(this.results[0]));
-            }
-        }
+    public class getContrattoVitazzurraPremiCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoVitazzurraPremiRes> {
+        internal getContrattoVitazzurraPremiCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoVitazzurraMovimentoCompletedEventHandler(object sender, getContrattoVitazzurraMovimentoCompletedEventArgs e);
-    
-    public partial class getContrattoVitazzurraMovimentoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoVitazzurraMovimentoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoVitazzurraMovimentoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoVitazzurraMovimentoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoVitazzurraMovimentoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoVitazzurraMovimentoRes> {
+        internal getContrattoVitazzurraMovimentoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoVitazzurraPrestazioneCompletedEventHandler(object sender, getContrattoVitazzurraPrestazioneCompletedEventArgs e);
-    
-    public partial class getContrattoVitazzurraPrestazioneCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoVitazzurraPrestazioneCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoVitazzurraPrestazioneRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoVitazzurraPrestazioneRes)(this.results[0]));
-            }
-        }
+    public class getContrattoVitazzurraPrestazioneCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoVitazzurraPrestazioneRes> {
+        internal getContrattoVitazzurraPrestazioneCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFGPatrimoniSaldoCompletedEventHandler(object sender, getContrattoFGPatrimoniSaldoCompletedEventArgs e);
-    
-    public partial class getContrattoFGPatrimoniSaldoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFGPatrimoniSaldoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFGPatrimoniSaldoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFGPatrimoniSaldoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFGPatrimoniSaldoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFGPatrimoniSaldoRes> {
+        internal getContrattoFGPatrimoniSaldoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFPPensioneCaratteristicheCompletedEventHandler(object sender, getContrattoFPPensioneCaratteristicheCompletedEventArgs e);
-    
-    public partial class getContrattoFPPensioneCaratteristicheCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFPPensioneCaratteristicheCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFPPensioneCaratteristicheRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFPPensioneCaratteristicheRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFPPensioneCaratteristicheCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFPPensioneCaratteristicheRes> {
+        internal getContrattoFPPensioneCaratteristicheCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoFPPensioneSaldoCompletedEventHandler(object sender, getContrattoFPPensioneSaldoCompletedEventArgs e);
-    
-    public partial class getContrattoFPPensioneSaldoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoFPPensioneSaldoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoFPPensioneSaldoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoFPPensioneSaldoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoFPPensioneSaldoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoFPPensioneSaldoRes> {
+        internal getContrattoFPPensioneSaldoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoSintesiperClienteFASE1CompletedEventHandler(object sender, getContrattoSintesiperClienteFASE1CompletedEventArgs e);
-    
-    public partial class getContrattoSintesiperClienteFASE1CompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoSintesiperClienteFASE1CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoSintesiperClienteFASE1Res Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoSintesiperClienteFASE1Res)(this.results[0]));
-            }
-        }
+    public class getContrattoSintesiperClienteFASE1CompletedEventArgs : RisultatoCompletedEventArgs<ContrattoSintesiperClienteFASE1Res> {
+        internal getContrattoSintesiperClienteFASE1CompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoUnitLinkedSaldoCompletedEventHandler(object sender, getContrattoUnitLinkedSaldoCompletedEventArgs e);
-    
-    public partial class getContrattoUnitLinkedSaldoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoUnitLinkedSaldoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoUnitLinkedSaldoRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoUnitLinkedSaldoRes)(this.results[0]));
-            }
-        }
+    public class getContrattoUnitLinkedSaldoCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoUnitLinkedSaldoRes> {
+        internal getContrattoUnitLinkedSaldoCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoGestioneCaratteristicheContenitoreCompletedEventHandler(object sender, getContrattoGestioneCaratteristicheContenitoreCompletedEventArgs e);
-    
-    public partial class getContrattoGestioneCaratteristicheContenitoreCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoGestioneCaratteristicheContenitoreCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoGestioneCaratteristicheContenitoreRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoGestioneCaratteristicheContenitoreRes)(this.results[0]));
-            }
-        }
+    public class getContrattoGestioneCaratteristicheContenitoreCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoGestioneCaratteristicheContenitoreRes> {
+        internal getContrattoGestioneCaratteristicheContenitoreCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoGestioneSaldoContenitoreCompletedEventHandler(object sender, getContrattoGestioneSaldoContenitoreCompletedEventArgs e);
-    
-    public partial class getContrattoGestioneSaldoContenitoreCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoGestioneSaldoContenitoreCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoGestioneSaldoContenitoreRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoGestioneSaldoContenitoreRes)(this.results[0]));
-            }
-        }
+    public class getContrattoGestioneSaldoContenitoreCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoGestioneSaldoContenitoreRes> {
+        internal getContrattoGestioneSaldoContenitoreCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getContrattoGestioneSaldoCompartoContenitoreCompletedEventHandler(object sender, getContrattoGestioneSaldoCompartoContenitoreCompletedEventArgs e);
-    
-    public partial class getContrattoGestioneSaldoCompartoContenitoreCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getContrattoGestioneSaldoCompartoContenitoreCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ContrattoGestioneSaldoCompartoContenitoreRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContrattoGestioneSaldoCompartoContenitoreRes)(this.results[0]));
-            }
-        }
+    public class getContrattoGestioneSaldoCompartoContenitoreCompletedEventArgs : RisultatoCompletedEventArgs<ContrattoGestioneSaldoCompartoContenitoreRes> {
+        internal getContrattoGestioneSaldoCompartoContenitoreCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getPartiteViaggiantiInvCompletedEventHandler(object sender, getPartiteViaggiantiInvCompletedEventArgs e);
-    
-    public partial class getPartiteViaggiantiInvCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getPartiteViaggiantiInvCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public PartiteViaggiantiInvRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((PartiteViaggiantiInvRes)(this.results[0]));
-            }
-        }
+    public class getPartiteViaggiantiInvCompletedEventArgs : RisultatoCompletedEventArgs<PartiteViaggiantiInvRes> {
+        internal getPartiteViaggiantiInvCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getPartiteViaggiantiDisInvCompletedEventHandler(object sender, getPartiteViaggiantiDisInvCompletedEventArgs e);
-    
-    public partial class getPartiteViaggiantiDisInvCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getPartiteViaggiantiDisInvCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public PartiteViaggiantiDisInvRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((PartiteViaggiantiDisInvRes)(this.results[0]));
-            }
-        }
+    public class getPartiteViaggiantiDisInvCompletedEventArgs : RisultatoCompletedEventArgs<PartiteViaggiantiDisInvRes> {
+        internal getPartiteViaggiantiDisInvCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getPartiteViaggiantiCompletedEventHandler(object sender, getPartiteViaggiantiCompletedEventArgs e);
-    
-    public partial class getPartiteViaggiantiCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getPartiteViaggiantiCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public PartiteViaggiantiRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((PartiteViaggiantiRes)(this.results[0]));
-            }
-        }
+    public class getPartiteViaggiantiCompletedEventArgs : RisultatoCompletedEventArgs<PartiteViaggiantiRes> {
+        internal getPartiteViaggiantiCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoContoCorrenteCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoContoCorrenteCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoContoCorrenteMovimentoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoContoCorrenteMovimentoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoContoCorrenteServiziRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoContoCorrenteServiziRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoDossierTitoliCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoDossierTitoliCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoDossierTitoliMovimentoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoDossierTitoliMovimentoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoDossierTitoliSaldoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoDossierTitoliSaldoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFCertaBeneficiarioRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFCertaBeneficiarioRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFCertaCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFCertaCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFCertaIntestatarioRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFCertaIntestatarioRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFCertaPrestazioneRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFCertaPrestazioneRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFGPatrimoniSaldoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFGPatrimoniSaldoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFPPensioneCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFPPensioneCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFPPensioneSaldoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFPPensioneSaldoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFinancialAgeCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFinancialAgeCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFinancialAgeSaldoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFinancialAgeSaldoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFondoCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFondoCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFondoMovimentoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFondoMovimentoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFondoPensioneCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFondoPensioneCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFondoPensioneMovimentoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFondoPensioneMovimentoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFondoPensioneSaldoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFondoPensioneSaldoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFondoPensioneVersAnnoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFondoPensioneVersAnnoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoFondoSaldoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoFondoSaldoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoGestioneCaratteristicheContenitoreRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoGestioneCaratteristicheContenitoreRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoGestioneCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoGestioneCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoGestioneMovimentoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoGestioneMovimentoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoGestioneSaldoCompartoContenitoreRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoGestioneSaldoCompartoContenitoreRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoGestioneSaldoCompartoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoGestioneSaldoCompartoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoGestioneSaldoContenitoreRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoGestioneSaldoContenitoreRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoGestioneSaldoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoGestioneSaldoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoIndexLinkedCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoIndexLinkedCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoIndexLinkedMovimentoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoIndexLinkedMovimentoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoIndexLinkedPremiRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoIndexLinkedPremiRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoIndexLinkedPrestazioneRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoIndexLinkedPrestazioneRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoPPFCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoPPFCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoPPFMovimentoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoPPFMovimentoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoPPFPremiRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoPPFPremiRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoPPFPrestazioneRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoPPFPrestazioneRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoPolizzaVivaCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoPolizzaVivaCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoPolizzaVivaMovimentoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoPolizzaVivaMovimentoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoPolizzaVivaPremiRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoPolizzaVivaPremiRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoPolizzaVivaPrestazioneRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoPolizzaVivaPrestazioneRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoProtezioneCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoProtezioneCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoProtezioneCoperturaRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoProtezioneCoperturaRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoSintesiConTmdRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoSintesiConTmdRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoSintesiperClienteFASE1Res {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoSintesiperClienteFASE1Res { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoVitazzurraCCCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoVitazzurraCCCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoVitazzurraCCMovimentoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoVitazzurraCCMovimentoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoVitazzurraCCPremiRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoVitazzurraCCPremiRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoVitazzurraCCPrestazioneRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoVitazzurraCCPrestazioneRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoVitazzurraCaratteristicheRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoVitazzurraCaratteristicheRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoVitazzurraIntestatarioRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoVitazzurraIntestatarioRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoVitazzurraMovimentoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoVitazzurraMovimentoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoVitazzurraPremiRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoVitazzurraPremiRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ContrattoVitazzurraPrestazioneRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ContrattoVitazzurraPrestazioneRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class IndirizzoRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class IndirizzoRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class IntestatariRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class IntestatariRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class IntestatarioFinancialAgeRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class IntestatarioFinancialAgeRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class IntestatarioIndexLinkedRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class IntestatarioIndexLinkedRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class IntestatarioPPFRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class IntestatarioPPFRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class IntestatarioPolizzaVivaRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class IntestatarioPolizzaVivaRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class IntestatarioVitazzurraCCRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class IntestatarioVitazzurraCCRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class ListaContrattiperClienteRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ListaContrattiperClienteRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://WsGp.eltara.it/1.0")]
-    public partial class SiaRIDRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class SiaRIDRes { public InfoServer info { get; set; } }
     
     public partial class ChiaveCliente {
         

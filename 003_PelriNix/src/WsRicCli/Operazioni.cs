@@ -3,140 +3,59 @@
 // does not call, Errore, PropertyChanged of the data classes.
 namespace PelriNix.WsRicCli {
     
+    public class RisultatoCompletedEventArgs<T> : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal RisultatoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public T Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((T)(this.results[0]));
+            }
+        }
+    }
+    
     public delegate void getListaClientiCompletedEventHandler(object sender, getListaClientiCompletedEventArgs e);
-    
-    public partial class getListaClientiCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getListaClientiCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ListaClienteRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ListaClienteRes)(this.results[0]));
-            }
-        }
+    public class getListaClientiCompletedEventArgs : RisultatoCompletedEventArgs<ListaClienteRes> {
+        internal getListaClientiCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getListaClienteSempliceCompletedEventHandler(object sender, getListaClienteSempliceCompletedEventArgs e);
-    
-    public partial class getListaClienteSempliceCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getListaClienteSempliceCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ListaClienteSempliceRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ListaClienteSempliceRes)(this.results[0]));
-            }
-        }
+    public class getListaClienteSempliceCompletedEventArgs : RisultatoCompletedEventArgs<ListaClienteSempliceRes> {
+        internal getListaClienteSempliceCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getListaClienteSemplice_TeamEltaraCompletedEventHandler(object sender, getListaClienteSemplice_TeamEltaraCompletedEventArgs e);
-    
-    public partial class getListaClienteSemplice_TeamEltaraCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getListaClienteSemplice_TeamEltaraCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ListaClienteSemplice_TeamEltaraRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ListaClienteSemplice_TeamEltaraRes)(this.results[0]));
-            }
-        }
+    public class getListaClienteSemplice_TeamEltaraCompletedEventArgs : RisultatoCompletedEventArgs<ListaClienteSemplice_TeamEltaraRes> {
+        internal getListaClienteSemplice_TeamEltaraCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getListaClientiPerProfilazioneCompletedEventHandler(object sender, getListaClientiPerProfilazioneCompletedEventArgs e);
-    
-    public partial class getListaClientiPerProfilazioneCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getListaClientiPerProfilazioneCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ListaClienteRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ListaClienteRes)(this.results[0]));
-            }
-        }
+    public class getListaClientiPerProfilazioneCompletedEventArgs : RisultatoCompletedEventArgs<ListaClienteRes> {
+        internal getListaClientiPerProfilazioneCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getListaClientiperRFACompletedEventHandler(object sender, getListaClientiperRFACompletedEventArgs e);
-    
-    public partial class getListaClientiperRFACompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getListaClientiperRFACompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ListaClienteRFARes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ListaClienteRFARes)(this.results[0]));
-            }
-        }
+    public class getListaClientiperRFACompletedEventArgs : RisultatoCompletedEventArgs<ListaClienteRFARes> {
+        internal getListaClientiperRFACompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
-    
     public delegate void getListaClientiPersonalizzataCompletedEventHandler(object sender, getListaClientiPersonalizzataCompletedEventArgs e);
-    
-    public partial class getListaClientiPersonalizzataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal getListaClientiPersonalizzataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ListaClientePersonalizzataRes Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ListaClientePersonalizzataRes)(this.results[0]));
-            }
-        }
+    public class getListaClientiPersonalizzataCompletedEventArgs : RisultatoCompletedEventArgs<ListaClientePersonalizzataRes> {
+        internal getListaClientiPersonalizzataCompletedEventArgs(object[] r, System.Exception e, bool c, object u) : base(r, e, c, u) { }
     }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://bancaeltara.it/WSNAC/RicercaCliente")]
-    public partial class ListaClienteSempliceRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ListaClienteSempliceRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://bancaeltara.it/WSNAC/RicercaCliente")]
-    public partial class ListaClienteSemplice_TeamEltaraRes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ListaClienteSemplice_TeamEltaraRes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://bancaeltara.it/WSNAC/RicercaCliente")]
-    public partial class ListaClienteRFARes {
-        
-        public InfoServer info { get; set; }
-    }
+    public partial class ListaClienteRFARes { public InfoServer info { get; set; } }
     
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://bancaeltara.it/WSNAC/RicercaCliente")]

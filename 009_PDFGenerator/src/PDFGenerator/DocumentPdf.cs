@@ -329,7 +329,7 @@ namespace PDFGenerator
             for (int i = min; i <= max; i++)
             {
                 var page = this.getPageAt(i - 1);
-                var rows = DocumentNotes.AsEnumerable().Where(d => d.Field<Int16>("Pagina") == i).AsDataView();
+                var rows = new DataView(DocumentNotes, "Pagina = " + i, "", DataViewRowState.CurrentRows);
                 // Only a page with exactly one registered position places the note 8 points above
                 // it: a position of 600 puts the text at 592. No row, several rows, or a position
                 // of 0 use 710.

@@ -317,7 +317,7 @@ namespace PDFGenerator.Presentation.Section
                 string labelComplexity = "(**) Complessità massima dei prodotti in portafoglio";
                 // The complexity note appears only if some row other than "Limite massimo profilo"
                 // has a complexity other than "-".
-                if (myGrid.table.AsEnumerable().Where(x => !x.Field<string>("patrimonio").Contains("Limite massimo profilo") && !x.Field<string>("Complessita").Equals("-")).AsDataView().Count > 0)
+                if (myGrid.table.AsEnumerable().Where(x => !x.Field<string>("patrimonio").Contains("Limite massimo profilo") && !x.Field<string>("Complessita").Equals("-")).Any())
                 {
                     p.Elements.Add(new Label(labelComplexity, myGrid.getX(),
                         document.getLastPos() + 8 + marginTopShiftValue, 500, 20, Globals.OpenTypeFontVerdana, size + 1));
@@ -390,7 +390,7 @@ namespace PDFGenerator.Presentation.Section
                     testoRiga1 = "(**) Complessità massima dei prodotti in portafoglio";
                 else
                     testoRiga1 = "(*) Complessità massima dei prodotti in portafoglio";
-                if (myGrid.table.AsEnumerable().Where(x => !x.Field<string>("patrimonio").Contains("Limite massimo profilo") && !x.Field<string>("Complessita").Equals("-")).AsDataView().Count > 0)
+                if (myGrid.table.AsEnumerable().Where(x => !x.Field<string>("patrimonio").Contains("Limite massimo profilo") && !x.Field<string>("Complessita").Equals("-")).Any())
                 {
                     p.Elements.Add(new Label(testoRiga1, myGrid.getX(),
                         document.getLastPos() + offsetHeigthComplexity, 500, 20, Globals.OpenTypeFontVerdana, size + 1));

@@ -208,7 +208,7 @@ namespace  PDFGenerator.Presentation.Section
                 // other integer type would also fail to unbox.
                 if (!row.IsNull("Nota") && (Int32)row["Nota"] == 1)
                 {
-                    page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(pathDanger, 365, posRow+2, 0.2f));
+                    page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(svgStream, 365, posRow+2, 0.2f));
                     danger = true;
                 }
                 // Advances for every row, with or without an icon, so each icon stays on its own
