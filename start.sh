@@ -12,6 +12,7 @@ dotnet build "$project" -nologo -v q "-clp:ErrorsOnly;NoSummary"
 [ "$name" = DTSXRunner ] || scripts/services.sh start
 run=$PWD/run/$name
 scripts/fonts.sh "$run"
+mkdir -p "$run/log"   # JALDANEXConsole's PathDirLog
 exe=$PWD/$(dirname "$project")/bin/Debug/$name.exe
 cd "$run"
 MONO_IOMAP=all exec mono "$exe" "$@" < /dev/null

@@ -14,3 +14,5 @@ cp -f $l/LiberationSerif-Regular.ttf "$dir/times.ttf"
 cp -f "$(dirname "$0")/../004_PDFGeneratorLetteraBenvenuto/resources/TemplateLettera.pdf" "$dir/"
 # The warnings and glossary template of the reports (009), read from the working folder (TemplateGeneratorPath).
 cp -f "$(dirname "$0")/../009_PDFGenerator/resources/TemplateGenerator.xml" "$dir/"
+# The chart images of the report sections (009) that are read from the working folder (pathGraf): blank placeholders.
+cp -rf "$(dirname "$0")/../009_PDFGenerator/resources/Grafici/." "$dir/"

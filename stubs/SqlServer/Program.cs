@@ -433,7 +433,7 @@ namespace SqlServerStandIn
             }
             if (pre.Length > 0) { cmd.CommandText = pre.ToString(); cmd.ExecuteNonQuery(); }
             cmd.CommandText = "CALL `" + schema + "`.`" + name + "`(" + string.Join(", ", args) + ")";
-            if (!Execute(null, cmd, w, true)) return;
+            if (!Execute(null, cmd, w, true, proc)) return;
             int status = 0;
             var vars = outs.Select(o => o.Key).ToList();
             if (returnVar >= 0) vars.Add("@__o" + returnVar);
@@ -458,7 +458,7 @@ namespace SqlServerStandIn
         /// Runs a batch text (batch) or a prepared command and writes its result sets. In a procedure
         /// (inProc) the DONE tokens are DONEINPROC and no final DONE is written; returns false after an error.
         /// </summary>
-        bool Execute(string batch, MySqlCommand cmd, TdsWriter w, bool inProc)
+        bool Execute(string batch, MySqlCommand cmd, TdsWriter w, bool inProc, string proc = null)
         {
             byte done = inProc ? DONEINPROC : DONE;
             try
@@ -490,7 +490,7 @@ namespace SqlServerStandIn
             }
             catch (MySqlException e)
             {
-                Error(w, e.Number, e.Message, null);
+                Error(w, e.Number, e.Message, proc);
                 w.Done(inProc ? DONEPROC : DONE, DONE_ERROR, 0, 0);
                 return false;
             }
@@ -574,6 +574,7 @@ namespace SqlServerStandIn
 
         static void Error(TdsWriter w, int number, string msg, string proc)
         {
+            Console.Error.WriteLine("error " + number + (proc == null ? "" : " in " + proc) + ": " + msg);
             w.Token(0xAA, t =>
             {
                 t.Int(number); t.Byte(1); t.Byte(16); t.UsVarChar(msg); t.BVarChar("SqlServerStandIn"); t.BVarChar(proc); t.Int(1);

@@ -209,7 +209,7 @@ namespace PDFGenerator.Presentation.Section
                 FigureName = UtilityManager.getAppSetting("MarkerLarge");
                 Stream FigureStream5 = Asm.GetManifestResourceStream(FigureName);
 
-                float experienceLevel = Convert.ToSingle(datiTabella2.table.Rows[0]["Valore"]);
+                float experienceLevel = Convert.ToSingle(datiTabella2.table.Rows[2]["Valore"]);
                 float xpElement = getX(experienceLevel.ToString());
 
                 string experinceLevelMessage = string.Empty;
