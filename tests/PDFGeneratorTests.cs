@@ -19,14 +19,14 @@ public class PDFGeneratorTests
     /// Runs the batch with the given app settings changed ("key=value"; a number alone caps the
     /// clients) and returns its exit code.
     /// </summary>
-    private static int Esegui(params string[] argomenti)
+    internal static int Esegui(params string[] argomenti)
     {
         string cartella = Path.Combine(Path.GetTempPath(), "PDFGenerator" + Guid.NewGuid().ToString("N"));
         string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../009_PDFGenerator/bin/Debug"));
         Directory.CreateDirectory(cartella);
         foreach (string f in Directory.GetFiles(bin))
             File.Copy(f, Path.Combine(cartella, Path.GetFileName(f)));
-        foreach (string f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Where(f => f.EndsWith(".ttf") || f.EndsWith("TemplateGenerator.xml") || f.EndsWith("TemplateLettera.pdf")))
+        foreach (string f in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Where(f => f.EndsWith(".ttf") || f.EndsWith(".png") || f.EndsWith(".jpg") || f.EndsWith("TemplateGenerator.xml") || f.EndsWith("TemplateLettera.pdf")))
             File.Copy(f, Path.Combine(cartella, Path.GetFileName(f)), true);
         string config = Path.Combine(cartella, "PDFGenerator.exe.config");
         XDocument xml = XDocument.Load(config);
@@ -72,7 +72,7 @@ public class PDFGeneratorTests
     /// <summary>
     /// The text of the client's last stored PDF, through pdftotext (poppler-utils).
     /// </summary>
-    private static string Testo(string cf)
+    internal static string Testo(string cf)
     {
         byte[] pdf = (byte[])Valore("SELECT img FROM C6Mart.PDF_REPORT WHERE CodiceFiscale = @cf ORDER BY idReport DESC LIMIT 1", cf);
         ProcessStartInfo psi = new ProcessStartInfo("pdftotext", "- -") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };

@@ -345,7 +345,7 @@ namespace PDFGenerator
                 page.Elements.Add(testo);
             }
 
-            DocumentNotes = new DataTable();
+            DocumentNotes.Clear();
         }
        
         private void addGlossario()
