@@ -33,6 +33,7 @@ start() {
         echo $! >"$DB/sqlserver.pid"
     fi
     if ! running "$DB/webservices.pid"; then
+        [ -f stubs/WebServices/bin/Debug/WebServices.exe ] || dotnet build stubs/WebServices/WebServices.csproj -nologo -v q "-clp:ErrorsOnly;NoSummary" || return 1
         mono stubs/WebServices/bin/Debug/WebServices.exe 18080 stubs/WebServices/dati.xml >"$DB/webservices.log" 2>&1 &
         echo $! >"$DB/webservices.pid"
     fi
