@@ -10,7 +10,7 @@ scripts/fonts.sh "$run"
 scripts/services.sh start
 # The runner runs in the tests' own folder and AppDomain, with their configuration: under Mono,
 # a second AppDomain loses its appSettings once a SOAP proxy has been created.
-cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$run/"
+cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/* "$run/"
 cp "$run/Tests.dll.config" "$run/xunit.console.exe.config"
 set +e
 (cd "$run" && mono xunit.console.exe Tests.dll -noshadow -appdomains denied -parallel none -xml "$PWD/results.xml") | tee out/tests.log
