@@ -16,9 +16,9 @@ public class LettereTests
     public LettereTests() { gestore.RestGestoreLettera(); }
 
     /// <summary>
-    /// The text of a one-page PDF, through pdftotext (poppler-utils).
+    /// The text of a PDF, through pdftotext (poppler-utils): words one space apart, a form feed after each page.
     /// </summary>
-    private static string Testo(byte[] pdf)
+    internal static string TestoPdf(byte[] pdf)
     {
         ProcessStartInfo psi = new ProcessStartInfo("pdftotext", "- -") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
         using (Process p = Process.Start(psi))
@@ -27,9 +27,18 @@ public class LettereTests
             p.StandardInput.Close();
             string testo = p.StandardOutput.ReadToEnd();
             p.WaitForExit();
-            Assert.Equal(1, testo.Split('\f').Length - 1);
             return string.Join(" ", testo.Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries));
         }
+    }
+
+    /// <summary>
+    /// The text of a one-page PDF.
+    /// </summary>
+    private static string Testo(byte[] pdf)
+    {
+        string testo = TestoPdf(pdf);
+        Assert.Equal(1, testo.Split('\f').Length - 1);
+        return testo;
     }
 
     [Fact]

@@ -74,16 +74,7 @@ public class PDFGeneratorTests
     /// </summary>
     internal static string Testo(string cf)
     {
-        byte[] pdf = (byte[])Valore("SELECT img FROM C6Mart.PDF_REPORT WHERE CodiceFiscale = @cf ORDER BY idReport DESC LIMIT 1", cf);
-        ProcessStartInfo psi = new ProcessStartInfo("pdftotext", "- -") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
-        using (Process p = Process.Start(psi))
-        {
-            p.StandardInput.BaseStream.Write(pdf, 0, pdf.Length);
-            p.StandardInput.Close();
-            string testo = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return string.Join(" ", testo.Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries));
-        }
+        return LettereTests.TestoPdf((byte[])Valore("SELECT img FROM C6Mart.PDF_REPORT WHERE CodiceFiscale = @cf ORDER BY idReport DESC LIMIT 1", cf));
     }
 
     [Fact]
