@@ -61,8 +61,14 @@ namespace PelriNix
             SqlCommand command = new SqlCommand ("TRUNCATE TABLE " + table, da.SelectCommand.Connection);
             // Open throws if the shared connection is already open.
             command.Connection.Open();
-            command.ExecuteNonQuery();
-            command.Connection.Close();
+            try
+            {
+                command.ExecuteNonQuery();
+            }
+            finally
+            {
+                command.Connection.Close();
+            }
         }
         // Scrive nella tabella LOG_ESECUZIONE
         // Param pFunction: nome della funzione
