@@ -343,17 +343,7 @@ namespace PelriNix
         }
         bool VerifyServerCertificate(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
         {
-            if (sslPolicyErrors == System.Net.Security.SslPolicyErrors.None) return true;
-            if (sslPolicyErrors != System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors || chain == null) return false;
-            bool notTimeValid = false;
-            foreach (System.Security.Cryptography.X509Certificates.X509ChainStatus status in chain.ChainStatus)
-            {
-                if (status.Status == System.Security.Cryptography.X509Certificates.X509ChainStatusFlags.NotTimeValid)
-                    notTimeValid = true;
-                else if (status.Status != System.Security.Cryptography.X509Certificates.X509ChainStatusFlags.NoError)
-                    return false;
-            }
-            return notTimeValid;
+            return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
         }
         #endregion
         #region Utility
