@@ -212,8 +212,8 @@ namespace PDFGeneratorLetteraBenvenuto
         /// Sends rete, cf, idReport, tipoReport and codiceLettera to the stored procedure of the
         /// schema chosen by periodico. It sets codiceLettera on the instance, and each row
         /// overwrites testo, indirizzo and the name fields, so afterwards they hold the last row.
-        /// Exceptions are logged and never reach the caller; the letters read before the failure
-        /// are returned.
+        /// Exceptions are logged. A commercial read does not pass them on and returns the letters
+        /// read before the failure; any other read rethrows them.
         /// </summary>
         private List<LetteraCommerciale> leggiDaDB(String cf, String rene, TipoLettera typeLetter, TipoContratto typeContract, LetteraAccompagnamento.TipoReport tr, int idReport, bool periodico, bool isCommercial = false, bool isProffesional = false)
         {
@@ -395,8 +395,8 @@ namespace PDFGeneratorLetteraBenvenuto
                         firma = reader["firma"].ToString();
 
                         // The unboxing cast needs "pagina" to be a non-null int. DBNull or another
-                        // type throws InvalidCastException, which the catch below handles, keeping
-                        // the letters already added.
+                        // type throws InvalidCastException, which the catch below handles; a
+                        // commercial read keeps the letters already added.
                         int pageNumber = (int)reader["pagina"];
 
                         // idLettera is not read from the row, so every letter gets the instance
@@ -432,6 +432,8 @@ namespace PDFGeneratorLetteraBenvenuto
 
                 Console.WriteLine(errore);
                 logger.Error(errore);
+                if (!isCommercial)
+                    throw;
             }
             return returnValue;
         }
@@ -560,6 +562,8 @@ namespace PDFGeneratorLetteraBenvenuto
 
                 Console.WriteLine(errore);
                 logger.Error(errore);
+                if (!isCommercial)
+                    throw;
             }
             return returnValue;
         }
