@@ -762,7 +762,10 @@ namespace DataAccessLayer
         /// </summary>
         public int ExecuteNonQueryStoredProcedureBackupConnection(DBProvider _dbprovider, string nomeStoredProcedure, List<Parametro> paramList)
         {
-            return ExecuteNonQueryStoredProcedureRoot(this.ConnectionBackup, _dbprovider, nomeStoredProcedure, paramList);
+            using (SqlConnection backupConnection = this.ConnectionBackup)
+            {
+                return ExecuteNonQueryStoredProcedureRoot(backupConnection, _dbprovider, nomeStoredProcedure, paramList);
+            }
         }
         /// <summary>
         /// Utilizzato per fare il String.format dei parametri passati come array in esposizione, per creare il messaggio di errore da scrivere nel log. 
