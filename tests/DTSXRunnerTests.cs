@@ -77,14 +77,14 @@ public class DTSXRunnerTests
     }
 
     [Fact]
-    public void ElementWithoutFourAttributesIsSkipped()
+    public void ElementWithoutConfigurationFileIsRun()
     {
         string a = Pacchetto("a.dtsx", "Failure");
 
         List<string> righe = Esegui("<package absolutePath=\"" + a + "\" continueOnError=\"0\" executionPriority=\"1\" />");
 
-        Assert.Single(righe);
-        Assert.StartsWith("Process succeeded", righe[0]);
+        Assert.Contains("Executing package: " + a, righe);
+        Assert.StartsWith("Process FAILED!", righe.Last());
     }
 
     [Fact]

@@ -118,9 +118,13 @@ namespace DTSXRunner
                 XmlNodeList nodes = doc.SelectNodes("/configurator/package");
                 foreach (XmlNode node in nodes)
                 {
-                    // Elements without exactly four attributes are skipped without a message; with
+                    // Elements with four attributes, or with only absolutePath, continueOnError and
+                    // executionPriority, are read; others are skipped without a message. With
                     // four, a missing absolutePath, continueOnError or executionPriority throws.
-                    if (node.Attributes.Count == 4)
+                    if (node.Attributes.Count == 4 || (node.Attributes.Count == 3
+                        && node.Attributes["absolutePath"] != null
+                        && node.Attributes["continueOnError"] != null
+                        && node.Attributes["executionPriority"] != null))
                     {
                         list.Add(new DTSXPackage
                         {
