@@ -92,7 +92,7 @@ public class DSS153PatrimonioFinanziario : IDataSection
             // Percentages are recalculated from the adjusted values, and the source Percentuale is
             // ignored. The ratio is rounded to four places and then scaled, so 1/3 gives 0.3333,
             // which becomes 33.33.
-            decimal perc = controV / totale;
+            decimal perc = totale != 0 ? controV / totale : 0;
             perc = decimal.Round(perc, 4);
             perc = perc * 100;
             dr["Percentuale"] = perc.ToString();
