@@ -173,16 +173,16 @@ public class DSS154PatrimonioFinanziario : IDataSection
             // A single aggregate row, added for any non-zero value regardless of its sign.
             if (dataThread.TotalSelfNegCurrentAccountValue != 0)
             {
-                drCCRow = dataSetSezione.ContoCorrenteBancaEltara.NewContoCorrenteBancaEltaraRow();
-                drCCRow.Descrizione = @"Liquidità negativa ""Linee GP Eligo""";
-                drCCRow.ControValore = dataThread.TotalSelfNegCurrentAccountValue;
-                dataSetSezione.ContoCorrenteBancaEltara.Rows.Add(drCCRow);
+                DataSetS154.ContoCorrenteBancaEltaraRow drSelfNegRow = dataSetSezione.ContoCorrenteBancaEltara.NewContoCorrenteBancaEltaraRow();
+                drSelfNegRow.Descrizione = @"Liquidità negativa ""Linee GP Eligo""";
+                drSelfNegRow.ControValore = dataThread.TotalSelfNegCurrentAccountValue;
+                dataSetSezione.ContoCorrenteBancaEltara.Rows.Add(drSelfNegRow);
             }  
 
 
             String NomeTotale = "TOTALE RAPPRESENTATO";
 
-            if ((drCCRow.ControValore >= 0) && (drPVRow.ControValore <= 0) && PatrimonioNonRappresentabileLocalValue == 0)
+            if ((drCCRow.ControValore >= 0) && (dataThread.TotalSelfNegCurrentAccountValue >= 0) && (drPVRow.ControValore <= 0) && PatrimonioNonRappresentabileLocalValue == 0)
             {
                 ShowTotale = false;
                 NomeTotale = "TOTALE";
@@ -206,12 +206,14 @@ public class DSS154PatrimonioFinanziario : IDataSection
                 drTotaleRow.ControValore = totale + PatrimonioNonRappresentabileLocalValue + PartiteViaggianti;
                 if (drCCRow.ControValore < 0)
                     drTotaleRow.ControValore += drCCRow.ControValore;
+                if (dataThread.TotalSelfNegCurrentAccountValue < 0)
+                    drTotaleRow.ControValore += dataThread.TotalSelfNegCurrentAccountValue;
 
                 dataSetSezione.Totale.Rows.Add(drTotaleRow);
             }
             decimal percTable = Decimal.Zero;
             DataSetS154.RisorsePercentualiRow drp = dataSetSezione.RisorsePercentuali.NewRisorsePercentualiRow();
-            if (dataThread.Patrimoniofinanziarioctv == decimal.Zero)
+            if (patrimonioFinanziarioCTV == decimal.Zero)
                 drp.ValorePercentuale = 0;
             else
             {
