@@ -214,9 +214,9 @@ public class DSS160ProdottiAreeBisogno:IDataSection
                     {
                         DataSetS160.LineaSelfRow newRowLineaself = dsResult.LineaSelf.NewLineaSelfRow();
                         newRowLineaself.NumContratto = dr["NumContratto"].ToString();
-                        // No null check here: a DBNull value gives empty text and decimal.Parse
-                        // throws FormatException.
-                        newRowLineaself.ControValore = decimal.Parse(dr["ControValore"].ToString());
+                        // Null values stay unset, as for current accounts.
+                        if (dr["ControValore"] != DBNull.Value)
+                            newRowLineaself.ControValore = decimal.Parse(dr["ControValore"].ToString());
                         newRowLineaself.DataSott = dr["DataSott"].ToString();
                         newRowLineaself.NomeProdotto = dr["NomeProdotto"].ToString();
                         newRowLineaself.CodInterno = dr["CodInterno"].ToString();
