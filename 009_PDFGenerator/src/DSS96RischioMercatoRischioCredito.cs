@@ -769,7 +769,10 @@ public class RischioRelativo_PesoPercentuale
                 // without computing the divisor. Example: an Inv row worth 500 with var 10 against
                 // a divisor of 10000 gives 5000 × 100 / 10000 = 50.00.
                 TotaleControvaloriArea = recuperaDivisoreRischio(this._datasource);
-                prodrischioareapercentprodotto = Math.Round(((RischioData) * 100) / TotaleControvaloriArea, 2);
+                if (TotaleControvaloriArea == 0)
+                    prodrischioareapercentprodotto = 0;
+                else
+                    prodrischioareapercentprodotto = Math.Round(((RischioData) * 100) / TotaleControvaloriArea, 2);
             }
 
             // The "n.c." marker is matched ignoring case and passed on alongside the numeric risk.
@@ -820,7 +823,7 @@ public class RischioRelativo_PesoPercentuale
             controvalore = Convert.ToDecimal(sumObjectEXT);
             // Ext, Liq, Pre and Ris use the var of the first row of the area for the whole area
             // sum, so every row of one area is expected to carry the same var.
-            rischio = Convert.ToDecimal(rowsEXT[0]["var_needarea"]);
+            rischio = (rowsEXT[0]["var_needarea"] == System.DBNull.Value) ? 0 : Convert.ToDecimal(rowsEXT[0]["var_needarea"]);
             divisore += Math.Round((controvalore * rischio), 2);
         }
 
@@ -832,7 +835,7 @@ public class RischioRelativo_PesoPercentuale
         if (Convert.ToDecimal(sumObjectLIQ) > 0)
         {
             controvalore = Convert.ToDecimal(sumObjectLIQ);
-            rischio = Convert.ToDecimal(rowsLIQ[0]["var_needarea"]);
+            rischio = (rowsLIQ[0]["var_needarea"] == System.DBNull.Value) ? 0 : Convert.ToDecimal(rowsLIQ[0]["var_needarea"]);
             divisore += Math.Round((controvalore * rischio), 2);
         }
 
@@ -841,7 +844,7 @@ public class RischioRelativo_PesoPercentuale
         // Inv rows are weighted one by one with each row's own var.
         foreach (System.Data.DataRow r in rowsINV)
         {
-            rischio = Convert.ToDecimal(r["var_needarea"]);
+            rischio = (r["var_needarea"] == System.DBNull.Value) ? 0 : Convert.ToDecimal(r["var_needarea"]);
             controvalore = Convert.ToDecimal(r["controvaloreattuale"]);
             divisore += Math.Round((controvalore * rischio), 2);
         }
@@ -854,7 +857,7 @@ public class RischioRelativo_PesoPercentuale
         if (Convert.ToDecimal(sumObjectPre) > 0)
         {
             controvalore = Convert.ToDecimal(sumObjectPre);
-            rischio = Convert.ToDecimal(rowsPre[0]["var_needarea"]);
+            rischio = (rowsPre[0]["var_needarea"] == System.DBNull.Value) ? 0 : Convert.ToDecimal(rowsPre[0]["var_needarea"]);
             divisore += Math.Round((controvalore * rischio), 2);
         }
 
@@ -866,7 +869,7 @@ public class RischioRelativo_PesoPercentuale
         if (Convert.ToDecimal(sumObjectRis) > 0)
         {
             controvalore = Convert.ToDecimal(sumObjectRis);
-            rischio = Convert.ToDecimal(rowsRis[0]["var_needarea"]);
+            rischio = (rowsRis[0]["var_needarea"] == System.DBNull.Value) ? 0 : Convert.ToDecimal(rowsRis[0]["var_needarea"]);
             divisore += Math.Round((controvalore * rischio), 2);
         }
 
