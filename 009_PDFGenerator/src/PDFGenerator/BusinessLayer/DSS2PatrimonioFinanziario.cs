@@ -172,7 +172,7 @@ namespace PDFGenerator.BusinessLayer
 
                 decimal percentualeRisorse = 0;
                 DataSetS2.RisorsePercentualiRow RowR = oDataSetS2.RisorsePercentuali.NewRisorsePercentualiRow();
-                if (dataThread.Patrimoniofinanziarioctv == 0)
+                if (patrimonioFinanziarioCtv == 0)
                     RowR.ValorePercentuale = 0;
                 else
                 {
