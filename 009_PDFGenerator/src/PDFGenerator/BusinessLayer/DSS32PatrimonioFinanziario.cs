@@ -67,7 +67,9 @@ namespace PDFGenerator.BusinessLayer
 
 			// Example: total 1000.00 with rows 600.00 and 399.99 leaves 0.01. That is added to the
 			// 600.00 row and to Total, which becomes 1000.00.
-			if (patrimonioFinanziario != 0 && rowControvaloreMax != null)
+			// Only a rounding residue (at most half a cent per rounded value) is balanced here.
+			if (patrimonioFinanziario != 0 && rowControvaloreMax != null
+				&& Math.Abs(patrimonioFinanziario) <= 0.005m * (Finanziario.Rows.Count + 1))
 			{
 				decimal controvaloreCorretto = Convert.ToDecimal(rowControvaloreMax["Controvalore"]);
 				controvaloreCorretto += patrimonioFinanziario;
