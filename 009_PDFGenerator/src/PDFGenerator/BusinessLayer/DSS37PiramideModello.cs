@@ -19,9 +19,9 @@ namespace PDFGenerator.BusinessLayer
 				DataSectionResult Result = new DataSectionResult();
 				DataTable BisogniProposti = SectionManager.GetDataSection(tabelleSessione, querySql, dataThread);
 
-				// Reads the first row without a count check. A zero total ends the section with no
+				// No rows or a zero total in the first row ends the section with no
 				// dataset and Esito 0.
-				if (Convert.ToDecimal(BisogniProposti.Rows[0]["Totale"]) == 0)
+				if (BisogniProposti.Rows.Count == 0 || Convert.ToDecimal(BisogniProposti.Rows[0]["Totale"]) == 0)
 				{
 					Result.DatiSezione = null;
 					Result.Esito = 0;
