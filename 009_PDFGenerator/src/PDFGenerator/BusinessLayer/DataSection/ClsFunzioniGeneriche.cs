@@ -201,6 +201,10 @@ namespace PDFGenerator.BusinessLayer.DataSection
                                 sb.Append(" ) ");
 
                             break;
+
+                        default:
+                            sb.Length = 0;
+                            continue;
                     }
 
                     // Every matching row is overwritten. When several summary rows match the same
