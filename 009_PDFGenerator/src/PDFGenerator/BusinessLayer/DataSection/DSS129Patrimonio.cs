@@ -128,12 +128,12 @@ namespace PDFGenerator.BusinessLayer.DataSection
                 //metto Utile/Perdita
                 profRow.Descrizione = "Utile / Perdita (€)";
 
-                // The formatted texts are parsed back. Any text that does not parse, including one
-                // ending in asterisks, counts as 0.
+                // The formatted texts are parsed back, ignoring trailing asterisks. Any text that
+                // does not parse counts as 0.
                 decimal vResult = 0;
                 try
                 {
-                    vResult= Convert.ToDecimal(movRow.Valore);
+                    vResult= Convert.ToDecimal(movRow.Valore.TrimEnd('*'));
                 }
                 catch
                 {
