@@ -302,10 +302,10 @@ namespace PDFGenerator.BusinessLayer.DataSection
                             // today in month 5 of the following year give 12*1 + 5 - 3 = 14.
                             Int32 interval = 12 * (DateTime.Now.Year - dataVerifica.Year) + DateTime.Now.Month - dataVerifica.Month; //prende il numero di mesi tra le due date
 
-                            // && binds before ||. The row is added when interval is 0 and today's
+                            // && binds before ||. The row is added when interval is 12 and today's
                             // day is later than the activation day, or when interval is above 12.
-                            // An interval from 1 to 12 adds nothing.
-                            if (interval == 0 && (DateTime.Now.Day > dataVerifica.Day) || interval > 12)
+                            // An interval below 12 adds nothing.
+                            if (interval == 12 && (DateTime.Now.Day > dataVerifica.Day) || interval > 12)
                             {
                                 Totali = ds134.Totali.NewTotaliRow();
                                 column.Caption = "Rendimento annualizzato";
