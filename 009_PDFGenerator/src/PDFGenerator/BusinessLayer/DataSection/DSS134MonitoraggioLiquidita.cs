@@ -247,9 +247,9 @@ namespace PDFGenerator.BusinessLayer.DataSection
                             // month 5 of the next gives 14.
                             Int32 interval = 12 * (DateTime.Now.Year - dataVerifica.Year) + DateTime.Now.Month - dataVerifica.Month; //prende il numero di mesi tra le due date
 
-                            // && binds before ||. The row is added for interval 0 with a later
+                            // && binds before ||. The row is added for interval 12 with a later
                             // day, or for interval above 12.
-                            if ( interval == 0 && (DateTime.Now.Day > dataVerifica.Day) || interval > 12)
+                            if ( interval == 12 && (DateTime.Now.Day > dataVerifica.Day) || interval > 12)
                             {                                
                                 Totali = ds134.Totali.NewTotaliRow();
                                 column.Caption = "Rendimento annualizzato";
