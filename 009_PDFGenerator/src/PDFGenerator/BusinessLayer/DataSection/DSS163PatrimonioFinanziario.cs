@@ -38,12 +38,12 @@ namespace PDFGenerator.BusinessLayer.DataSection
 
             DataRow currMacroArrow;
 
-            // The expected amount is rounded to cents. patrimoniodifferenza starts from it and is
-            // reduced by each rounded class value, so after the loop it holds the gap between the
-            // expected amount and the sum of the rows.
+            // The expected amount is rounded to cents. patrimoniodifferenza starts from zero and
+            // takes each unrounded class value less its rounded value, so after the loop it holds
+            // the gap caused by rounding the rows.
             decimal patrimonioterzictv = System.Convert.ToDecimal(dataThread.Patrimonioterzictv);
             patrimonioterzictv = Math.Round(patrimonioterzictv, 2);
-            decimal patrimoniodifferenza = patrimonioterzictv;
+            decimal patrimoniodifferenza = 0;
             DataRow selectedRowForModify = null;
             decimal maxValoreAssetClass = 0;
 
@@ -56,6 +56,7 @@ namespace PDFGenerator.BusinessLayer.DataSection
                 currMacroArrow["Descrizione"] = currRow["assetclassname"];
 
                 decimal controvalore = System.Convert.ToDecimal(currRow["Controvalore"]);
+                patrimoniodifferenza += controvalore;
                 controvalore = Math.Round(controvalore, 2);
 
                 // The row with the largest value takes the gap afterwards. On a tie the first such
@@ -88,9 +89,10 @@ namespace PDFGenerator.BusinessLayer.DataSection
 
                 #endregion
             }
-            // Example: expected 1000.00, classes 600.00 and 399.99. The gap of 0.01 is added to
-            // the 600.00 row, making 600.01, and to controvalore_sum, so the represented total
-            // equals the expected amount.
+            // Example: classes 600.004 and 399.994 are shown as 600.00 and 399.99. The rounding
+            // gap of 0.008, rounded to 0.01, is added to the 600.00 row, making 600.01, and to
+            // controvalore_sum, so the represented total matches the classes' own sum.
+            patrimoniodifferenza = Math.Round(patrimoniodifferenza, 2);
             if (patrimoniodifferenza != 0 && selectedRowForModify != null)
             {
                 decimal selectedRowcontrovalore = Convert.ToDecimal(selectedRowForModify["Controvalore"]);
