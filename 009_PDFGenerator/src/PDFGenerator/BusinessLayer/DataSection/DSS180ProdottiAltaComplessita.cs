@@ -75,10 +75,9 @@ namespace PDFGenerator.BusinessLayer.DataSection
                         // TotalePatrimonio.
                         totalePatrimonio = Convert.ToDecimal(row["TotalePatrimonio"].ToString());
                         ds.ProdottiAltaComplessita.Rows.Add(dataRow);
-                        // Convert.ToDecimal throws on DBNull, so an empty Controvalore or Peso
-                        // ends in the catch even though it was shown as "-" above.
-                        totaleControvalore += Convert.ToDecimal(row["Controvalore"]);
-                        totalePeso += Convert.ToDecimal(row["Peso"]);
+                        // An empty Controvalore or Peso, shown as "-" above, adds nothing to the totals.
+                        totaleControvalore += (string.IsNullOrEmpty(row["Controvalore"].ToString())) ? 0 : Convert.ToDecimal(row["Controvalore"]);
+                        totalePeso += (string.IsNullOrEmpty(row["Peso"].ToString())) ? 0 : Convert.ToDecimal(row["Peso"]);
                     }
 
                     dataRow1["TotaleControvalore"] = mid.ConvertNum(Convert.ToDecimal(totaleControvalore).ToString());
