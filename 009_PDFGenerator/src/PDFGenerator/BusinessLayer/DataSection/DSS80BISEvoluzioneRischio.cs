@@ -120,7 +120,7 @@ namespace PDFGenerator.BusinessLayer.DataSection
                         // A value of -1000 prints as n.c., and only phase 1 maps it. ValoreFase1
                         // still receives -1000, so in the flag checks it sits below any positive
                         // limit.
-                        if (Convert.ToSingle(rowArray[0]["varcomplessivo"]) == -1000f)
+                        if ((rowArray[0]["varcomplessivo"].ToString() != string.Empty) && (Convert.ToSingle(rowArray[0]["varcomplessivo"]) == -1000f))
                         {
                             str4 = "n.c.";
                         }
@@ -320,6 +320,7 @@ namespace PDFGenerator.BusinessLayer.DataSection
                     }
                     if (rowArray2.Length != 0)
                     {
+                        riskCreditClassName = string.Empty;
                         if (rowArray2[0]["RiskClassMax"].ToString() != "0")
                         {
                             riskCreditClassName = UtilityBusinessLayer.GetRiskCreditClassName(rowArray2[0]["RiskClassMax"].ToString());
@@ -328,6 +329,7 @@ namespace PDFGenerator.BusinessLayer.DataSection
                     }
                     if (rowArray3.Length != 0)
                     {
+                        riskCreditClassName = string.Empty;
                         if (rowArray3[0]["RiskClassMax"].ToString() != "0")
                         {
                             riskCreditClassName = UtilityBusinessLayer.GetRiskCreditClassName(rowArray3[0]["RiskClassMax"].ToString());
@@ -360,6 +362,7 @@ namespace PDFGenerator.BusinessLayer.DataSection
                     }
                     if (rowArray2.Length != 0)
                     {
+                        str13 = string.Empty;
                         if (rowArray2[0]["RiskClass"].ToString() != "0")
                         {
                             str13 = UtilityBusinessLayer.GetRiskCreditClassName(rowArray2[0]["RiskClass"].ToString());
@@ -368,6 +371,7 @@ namespace PDFGenerator.BusinessLayer.DataSection
                     }
                     if (rowArray3.Length != 0)
                     {
+                        str13 = string.Empty;
                         if (rowArray3[0]["RiskClass"].ToString() != "0")
                         {
                             str13 = UtilityBusinessLayer.GetRiskCreditClassName(rowArray3[0]["RiskClass"].ToString());
