@@ -108,12 +108,11 @@ namespace PDFGenerator.BusinessLayer.DataSection
                 // Phase 3 in-transit always comes from dataThread (investment plus divestment).
                 // Any phase 3 Partita_viaggiante value in the query is ignored.
                 num13 = dataThread.PartiteViaggiantiInvestimento + dataThread.PartiteViaggiantiDisinvestimento;
-                // This direct cast needs risorsenonallocate to be a non-null decimal for every
-                // phase that is present. This method has no handler, so a DBNull here throws to
-                // the caller.
-                decimal num14 = (rowArray.Length == 0) ? decimal.Zero : ((decimal)rowArray[0]["risorsenonallocate"]);
-                decimal num15 = (rowArray2.Length == 0) ? decimal.Zero : ((decimal)rowArray2[0]["risorsenonallocate"]);
-                decimal num16 = (rowArray3.Length == 0) ? decimal.Zero : ((decimal)rowArray3[0]["risorsenonallocate"]);
+                // This direct cast needs risorsenonallocate to be a decimal for every phase that
+                // is present. A DBNull value is read as zero.
+                decimal num14 = ((rowArray.Length == 0) || (rowArray[0]["risorsenonallocate"] == DBNull.Value)) ? decimal.Zero : ((decimal)rowArray[0]["risorsenonallocate"]);
+                decimal num15 = ((rowArray2.Length == 0) || (rowArray2[0]["risorsenonallocate"] == DBNull.Value)) ? decimal.Zero : ((decimal)rowArray2[0]["risorsenonallocate"]);
+                decimal num16 = ((rowArray3.Length == 0) || (rowArray3[0]["risorsenonallocate"] == DBNull.Value)) ? decimal.Zero : ((decimal)rowArray3[0]["risorsenonallocate"]);
                 // Financial resources are controvalore minus current account. Only phase 2 also
                 // subtracts in-transit, so its total equals controvalore, while phases 1 and 3 add
                 // in-transit on top. Example: controvalore 100.000, current account 10.000,
@@ -163,15 +162,15 @@ namespace PDFGenerator.BusinessLayer.DataSection
                 decimal num18 = 0M;
                 decimal num19 = 0M;
                 decimal num20 = 0M;
-                if (rowArray.Length != 0)
+                if ((rowArray.Length != 0) && (rowArray[0]["contocorrente"] != DBNull.Value))
                 {
                     num18 = Convert.ToDecimal(rowArray[0]["contocorrente"].ToString());
                 }
-                if (rowArray2.Length != 0)
+                if ((rowArray2.Length != 0) && (rowArray2[0]["contocorrente"] != DBNull.Value))
                 {
                     num19 = Convert.ToDecimal(rowArray2[0]["contocorrente"].ToString());
                 }
-                if (rowArray3.Length != 0)
+                if ((rowArray3.Length != 0) && (rowArray3[0]["contocorrente"] != DBNull.Value))
                 {
                     num20 = Convert.ToDecimal(rowArray3[0]["contocorrente"].ToString());
                 }
