@@ -141,7 +141,7 @@ namespace PDFGenerator.BusinessLayer.DataSection
             {
                 // When the text column is null the numeric value is formatted; otherwise the value
                 // is used as read, without formatting.
-                copertura = foundRow["copertura_needareaString"] == System.DBNull.Value ? conv.ConvertNum(foundRow["copertura_needarea"].ToString()) : foundRow["copertura_needarea"].ToString();
+                copertura = foundRow["copertura_needareaString"] == System.DBNull.Value ? conv.ConvertNum(foundRow["copertura_needarea"].ToString()) : foundRow["copertura_needareaString"].ToString();
                 covVar = foundRow["var_needareaString"] == System.DBNull.Value ? conv.ConvertNum(foundRow["var_needarea"].ToString()) : foundRow["var_needareastring"].ToString();
             }
 
