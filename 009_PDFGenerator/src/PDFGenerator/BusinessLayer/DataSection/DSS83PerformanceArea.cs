@@ -233,11 +233,11 @@ namespace PDFGenerator.BusinessLayer.DataSection
                             // Activation on 15 March of one year and today 10 April of the next
                             // gives 12 + 1 = 13.
                             int mesi = 12 * (DateTime.Now.Year - dataAttivMonitoraggio.Year) + (DateTime.Now.Month - dataAttivMonitoraggio.Month);
-                            // && binds tighter than ||. The row appears while still in the
-                            // activation month after the activation day, or after more than 12
-                            // months. With mesi from 1 to 12, or on the activation day itself, the
-                            // annualized return is omitted.
-                            if (mesi == 0 && DateTime.Now.Day > dataAttivMonitoraggio.Day || mesi > 12)
+                            // && binds tighter than ||. The row appears in the twelfth month after
+                            // the activation day, or after more than 12 months. With mesi from 0 to
+                            // 11, or at 12 up to the activation day itself, the annualized return
+                            // is omitted.
+                            if (mesi == 12 && DateTime.Now.Day > dataAttivMonitoraggio.Day || mesi > 12)
                             {
                                 totaliRow = dsS83.Totali.NewTotaliRow();
 
