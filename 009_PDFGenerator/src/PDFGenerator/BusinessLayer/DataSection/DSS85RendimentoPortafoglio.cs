@@ -104,7 +104,7 @@ namespace PDFGenerator.BusinessLayer.DataSection
 
             // -1000 in the last performance row built marks that there is no performance. The
             // whole section is then reported empty, and only that last row is checked.
-            if (rowRendimento.Valore == -1000)
+            if (!rowRendimento.IsNull(dataSetS85.Rendimento.ValoreColumn) && rowRendimento.Valore == -1000)
                 ret.Esito = 0;
             else
             {
