@@ -447,8 +447,8 @@ namespace PDFGenerator.BusinessLayer
         /// </summary>
         public List<Tuple<string, string, decimal>> SelfNegativeValue
         {
-            get;
-            set;
+            get { return _selfNegativeValue; }
+            set { _selfNegativeValue = value; }
         }
         /// <summary>
         /// Imposta l'elenco di tutri i controconti negativi (Ref. S22 e S24)
