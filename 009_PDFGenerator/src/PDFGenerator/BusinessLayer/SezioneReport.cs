@@ -258,6 +258,7 @@ namespace PDFGenerator.BusinessLayer
                 
             // Data is stored on the shared thread before printing, because the presentation
             // writers read it from there. The S57 case in StampaSezione checks its type.
+            string codiceSezione = _codice;
             DataSection.DataSectionResult dataSectionResult = LoadDataSection();
             _dataThread.Data = dataSectionResult;
 
@@ -292,7 +293,7 @@ namespace PDFGenerator.BusinessLayer
             // Notes are printed after the last row of the schema whether or not that section
             // printed anything. The schema must not be empty, because the index would then be -1.
             DataRow lastDataRow = _dataThread.Schema.Rows[_dataThread.Schema.Rows.Count - 1];
-            if (_codice == lastDataRow["codiceSezione"].ToString())
+            if (codiceSezione == lastDataRow["codiceSezione"].ToString())
             {
                 _dataThread.DocumentPDF.StampaNote();
 
@@ -1036,9 +1037,9 @@ namespace PDFGenerator.BusinessLayer
                                 DSS134MonitoraggioLiquidita s134 = new DSS134MonitoraggioLiquidita();
                                 // This rewrites the section code, and the change stays on the
                                 // instance. From here on StampaSezione prints the S134 layout,
-                                // StampaParagrafo applies the S134 page-break rule, and the
-                                // last-section check in Disegna compares against "S134" rather
-                                // than "S134BIS".
+                                // and StampaParagrafo applies the S134 page-break rule. The
+                                // last-section check in Disegna uses the code saved before
+                                // loading.
                                 _codice = "S134";
                                 _querySql = "[C6MartPeriodico].PL_MP_S134MonitoraggioLiquidita";
                                 ((DSS134MonitoraggioLiquidita)s134).OrdinamentoProgettoPerAreeMonitorate = _ordinamentoProgettoPerAreeMonitorate;
