@@ -97,25 +97,33 @@ namespace PDFGenerator.BusinessLayer.Utils
                         _tableHeaderFontColor_B = (float)(int.Parse(reader["TableHeaderFontColor_B"].ToString()) / 255.0);
 
                         //Templates
-                        FileStream fs = new FileStream(_templateWelcomeLetterPath, FileMode.Open, System.IO.FileAccess.Read);
-                        // Files load in this order: welcome letter, report, cover, glossary. If a
-                        // later file is missing, the earlier streams are already set. CopyTo
-                        // leaves the MemoryStream positioned at its end, so reading from the start
-                        // needs Position set to 0.
-                        _templateWelcomeLetterStream = new System.IO.MemoryStream();
-                        fs.CopyTo(_templateWelcomeLetterStream);
+                        using (FileStream fs = new FileStream(_templateWelcomeLetterPath, FileMode.Open, System.IO.FileAccess.Read))
+                        {
+                            // Files load in this order: welcome letter, report, cover, glossary. If a
+                            // later file is missing, the earlier streams are already set. CopyTo
+                            // leaves the MemoryStream positioned at its end, so reading from the start
+                            // needs Position set to 0.
+                            _templateWelcomeLetterStream = new System.IO.MemoryStream();
+                            fs.CopyTo(_templateWelcomeLetterStream);
+                        }
 
-                        fs = new FileStream(_templateReportPath, FileMode.Open, System.IO.FileAccess.Read);
-                        _templateReportStream = new System.IO.MemoryStream();
-                        fs.CopyTo(_templateReportStream);
+                        using (FileStream fs = new FileStream(_templateReportPath, FileMode.Open, System.IO.FileAccess.Read))
+                        {
+                            _templateReportStream = new System.IO.MemoryStream();
+                            fs.CopyTo(_templateReportStream);
+                        }
 
-                        fs = new FileStream(_templateCopertinaPath, FileMode.Open, System.IO.FileAccess.Read);
-                        _templateCopertinaStream = new System.IO.MemoryStream();
-                        fs.CopyTo(_templateCopertinaStream);
+                        using (FileStream fs = new FileStream(_templateCopertinaPath, FileMode.Open, System.IO.FileAccess.Read))
+                        {
+                            _templateCopertinaStream = new System.IO.MemoryStream();
+                            fs.CopyTo(_templateCopertinaStream);
+                        }
 
-                        fs = new FileStream(_templateGlossarioPath, FileMode.Open, System.IO.FileAccess.Read);
-                        _templateGlossarioStream = new System.IO.MemoryStream();
-                        fs.CopyTo(_templateGlossarioStream);
+                        using (FileStream fs = new FileStream(_templateGlossarioPath, FileMode.Open, System.IO.FileAccess.Read))
+                        {
+                            _templateGlossarioStream = new System.IO.MemoryStream();
+                            fs.CopyTo(_templateGlossarioStream);
+                        }
                     }
                 }
                 // Also reached when the procedure returned no row.
