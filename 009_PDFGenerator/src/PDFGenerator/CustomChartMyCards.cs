@@ -158,6 +158,9 @@ namespace PDFGenerator
 
                     // After the ascending sort, the last element holds the largest value.
                     double valoremax = Convert.ToDouble(nl[nl.Count - 1].valore);
+                    // A largest value of -1 means no point has data, so it is treated as 0.
+                    if (valoremax == -1d)
+                        valoremax = 0d;
 
                     _chartarea.AxisY.Maximum = valoremax + Convert.ToDouble(valoremax * 0.5);
                     _chartarea.AxisY.Minimum = item.AxisY_MinimumValue;
@@ -556,6 +559,9 @@ namespace PDFGenerator
                     );
 
                     double valoremax = Convert.ToDouble(nl[nl.Count - 1].valore);
+                    // A largest value of -1 means no point has data, so it is treated as 0.
+                    if (valoremax == -1d)
+                        valoremax = 0d;
 
                     _chartarea.AxisY.Maximum = valoremax + Convert.ToDouble(valoremax * 0.5);
                     _chartarea.AxisY.Minimum = item.AxisY_MinimumValue;
