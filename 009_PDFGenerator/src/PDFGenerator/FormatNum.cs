@@ -329,7 +329,7 @@ namespace PDFGenerator
             string sRetValue = buffer.ToString();
             if (sRetValue.Contains("'"))
             {
-                string[]sparts=sRetValue.Split('\'');
+                string[]sparts=sRetValue.Split(new char[] { '\'' }, 2);
                 sRetValue = CapitalizeText(sparts[0]).Trim()+"'"+CapitalizeText(sparts[1]);
             }
             return sRetValue;
