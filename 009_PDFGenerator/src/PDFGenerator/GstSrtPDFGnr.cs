@@ -54,42 +54,37 @@ namespace PDFGenerator
     
         /// <summary>
         /// Calls the same procedure as ScriviScartiNelDB with a fixed status and an empty message
-        /// to mark the client as processed. Errors are swallowed in the same way.
+        /// to mark the client as processed. Errors reach the caller, which then records the client
+        /// as rejected.
         /// </summary>
         public static void ScriviElaboratiNelDB(string codiceFiscale, string rete)
         {
-            try
-            {
-                List<Parametro> listaParam = new List<Parametro>();
-                Parametro param = new Parametro();
-                param = new Parametro();
-                param.DbType = DbType.String;
-                param.ParameterName = "codicefiscale";
-                param.Value = codiceFiscale;
-                listaParam.Add(param);
-                param = new Parametro();
-                param.DbType = DbType.String;
-                param.ParameterName = "rete";
-                param.Value = rete;
-                listaParam.Add(param);
-                param = new Parametro();
-                param.DbType = DbType.Int32;
-                param.ParameterName = "stato";
-                // 10 is the status written for a processed client. Rejection codes come from
-                // callers of ScriviScartiNelDB.
-                param.Value = 10;
-                listaParam.Add(param);
-                param = new Parametro();
-                param.DbType = DbType.String;
-                param.ParameterName = "errormessage";
-                param.Value = "";
-                listaParam.Add(param);
-                //executenonquery
-                DataAccess.ExecuteNonQueryStoredProcedure(DBProvider.ConnectionString_C6MartPeriodico_NewSqlClient, "[C6MartPeriodico].[GESTIONE_SCARTI_CRUSCOTTO]", listaParam);
-            }
-            catch
-            {
-            }
+            List<Parametro> listaParam = new List<Parametro>();
+            Parametro param = new Parametro();
+            param = new Parametro();
+            param.DbType = DbType.String;
+            param.ParameterName = "codicefiscale";
+            param.Value = codiceFiscale;
+            listaParam.Add(param);
+            param = new Parametro();
+            param.DbType = DbType.String;
+            param.ParameterName = "rete";
+            param.Value = rete;
+            listaParam.Add(param);
+            param = new Parametro();
+            param.DbType = DbType.Int32;
+            param.ParameterName = "stato";
+            // 10 is the status written for a processed client. Rejection codes come from
+            // callers of ScriviScartiNelDB.
+            param.Value = 10;
+            listaParam.Add(param);
+            param = new Parametro();
+            param.DbType = DbType.String;
+            param.ParameterName = "errormessage";
+            param.Value = "";
+            listaParam.Add(param);
+            //executenonquery
+            DataAccess.ExecuteNonQueryStoredProcedure(DBProvider.ConnectionString_C6MartPeriodico_NewSqlClient, "[C6MartPeriodico].[GESTIONE_SCARTI_CRUSCOTTO]", listaParam);
         }
     }
 }
