@@ -112,7 +112,7 @@ namespace PDFGenerator
         /// Builds the footnote mark with one asterisk per unit of NumeroAsterisco, so 3 gives "***"
         /// and 0 gives an empty string.
         /// </summary>
-        public string ToString()
+        public override string ToString()
         {
             string vretval = string.Empty;
             for (int i = 0; i < _numeroasterisco; i++)
