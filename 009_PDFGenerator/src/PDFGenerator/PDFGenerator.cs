@@ -232,7 +232,7 @@ namespace PDFGenerator
                         if (o.Size > 500)
                         {
                             valore = "     valore: null(sono visualizzati solo i primi 500 bytes): " +
-                                     o.Value.ToString().Substring(0, 500);
+                                     o.Value.ToString().Substring(0, Math.Min(500, o.Value.ToString().Length));
                         }
                         else
                         {
