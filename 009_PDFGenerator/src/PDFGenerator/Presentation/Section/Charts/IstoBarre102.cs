@@ -89,10 +89,11 @@ namespace PDFGenerator.Presentation.Section.Charts
             #endregion
             int i = 0;
             int cont = 0;
-            // A row's value goes into category flag, which starts at 4 and drops by one per row.
+            // A row's value goes into category flag, which starts at the row count minus one and
+            // drops by one per row.
             // Values appear only while flag lies between 0 and the row count minus one. With five
             // rows, the first row lands in category 4.
-            int flag = 4;
+            int flag = tTable.Rows.Count - 1;
             foreach (System.Data.DataRow r in tTable.Rows)
             {
                 Series ser1 = new Series();
