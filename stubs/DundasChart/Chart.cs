@@ -312,6 +312,7 @@ namespace Dundas.Charting.WebControl
         public double XValue { get; internal set; }
         public string MarkerImage { get; set; }
         public string AxisLabel { get; set; }
+        public bool Empty { get; set; }
     }
 
     public class Series : DataPointAttributes

@@ -148,18 +148,23 @@ namespace PDFGenerator.Presentation.Section.Charts
 
             DataTable tabella = dati.dataTab;
 
-            // Rows are added last to first. Column 1 adds a point only when present and non-null,
-            // so the second series can hold fewer points than the first.
+            // Rows are added last to first. Column 1 adds a point when present; a null value adds
+            // an empty point, so both series keep one point per row.
             for (int i = (tabella.Rows.Count - 1); i >= 0; i--)
             {
                 
                 chart1.Series[0].Points.Add(tabella.Rows[i][0]);
                 if (tabella.Columns.Count != 1 && !tabella.Rows[i].IsNull(1))
                     chart1.Series[1].Points.Add(tabella.Rows[i][1]);
+                else if (tabella.Columns.Count != 1)
+                {
+                    chart1.Series[1].Points.Add(0);
+                    chart1.Series[1].Points[chart1.Series[1].Points.Count - 1].Empty = true;
+                }
             }
-            // Checked on row 0 only, which is added last; with no rows and two or more columns,
-            // Rows[0] throws.
-            if (tabella.Columns.Count != 1 && !tabella.Rows[0].IsNull(1))
+            // Checked on row 0 only, which is added last; with no rows only the first series is
+            // narrowed.
+            if (tabella.Columns.Count != 1 && tabella.Rows.Count > 0 && !tabella.Rows[0].IsNull(1))
             {
                 // Both series get half width here, or only the first when row 0 has no second
                 // value.
