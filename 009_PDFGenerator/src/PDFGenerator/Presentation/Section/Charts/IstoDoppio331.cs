@@ -108,9 +108,9 @@ namespace PDFGenerator.Presentation.Section.Charts
 
 
 
-            // With more than one column, the table needs at least one row because Rows[0] is read;
+            // With more than one column, Rows[0] is read only when the table has at least one row;
             // a single-column table never reads it.
-            if ((tabella.Columns.Count != 1) && !tabella.Rows[0].IsNull(1))
+            if ((tabella.Columns.Count != 1) && tabella.Rows.Count > 0 && !tabella.Rows[0].IsNull(1))
             {
                 series1.CustomAttributes = "PointWidth=0.5";
             }
