@@ -159,8 +159,8 @@ namespace PDFGenerator.Presentation.Section.Charts
             webChart1.Series[1].BorderWidth = 0;
             if (dati.IsLabelSerie()) webChart1.Series[0].ShowLabelAsValue = true;
             if (dati.IsLabelSerie()) webChart1.Series[1].ShowLabelAsValue = true;
-            webChart1.Series[0].LabelFormat = "P";
-            webChart1.Series[1].LabelFormat = "P";
+            webChart1.Series[0].LabelFormat = "#,##0.00'%'";
+            webChart1.Series[1].LabelFormat = "#,##0.00'%'";
             webChart1.Series[0].Font = new Font("Verdana", 5.5f);
             webChart1.Series[1].Font = new Font("Verdana", 5.5f);
             // Bar thickness is set as a fraction of each category slot and is identical on both
