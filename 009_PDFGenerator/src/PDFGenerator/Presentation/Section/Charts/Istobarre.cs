@@ -70,7 +70,7 @@ namespace PDFGenerator.Presentation.Section.Charts
 
             int serie = 0;
             int i = 0;
-            int filtro = 2;
+            int filtro = tabella.Rows.Count - 1;
             foreach (DataRow r in tabella.Rows)
             {
 
@@ -109,8 +109,8 @@ namespace PDFGenerator.Presentation.Section.Charts
                 // bar shows at one index only.
                 for (int l = 0; l < tabella.Rows.Count; l++)
                 {
-                    // filtro starts at 2 and drops by one per row: the first row fills index 2,
-                    // the second 1, the third 0.
+                    // filtro starts at the last index and drops by one per row: the first row
+                    // fills the last index, the last row fills 0.
                     if (l == filtro)
                     {
                         if (!r.IsNull("Controvalore2"))
