@@ -60,6 +60,8 @@ namespace PDFGenerator.Presentation.Section.Charts
             foreach (DataRow row in dataTab.Rows)
             {
                 series = new Series();
+                xValues.Clear();
+                yValues.Clear();
                 series.BorderColor = Color.Empty;
                 // The colour is read only when "Red" is non-null. Green and Blue are then unboxed
                 // straight to int, so they must also hold ints. Rows without Red keep the Berry
