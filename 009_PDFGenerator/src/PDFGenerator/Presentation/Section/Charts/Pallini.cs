@@ -75,7 +75,7 @@ namespace PDFGenerator.Presentation.Section.Charts
             item.AxisX2.LineColor = Color.DimGray;
             item.AxisY.LabelsAutoFit = false;
             item.AxisY.LabelStyle.Font = new Font("Verdana", 7f);
-            item.AxisY.LabelStyle.Format = "P0";
+            item.AxisY.LabelStyle.Format = "0'%'";
             item.AxisY.Interval = 5;
             item.AxisY.Maximum = 33;
             this.AxisY_Maximum = item.AxisY.Maximum;
