@@ -317,11 +317,11 @@ namespace PDFGenerator.Presentation.Section
             }
             if (!dt.Indicatori[0].RischioMercato)
             {
-                page.Elements.Add(new Image(stream2, doc.getMargineLeft() + 437, tabella2.Y + 18, Convert.ToSingle(0.15)));
+                page.Elements.Add(new Image(execAssemb.GetManifestResourceStream(_strFlagNOK), doc.getMargineLeft() + 437, tabella2.Y + 18, Convert.ToSingle(0.15)));
             }
             else
             {
-                page.Elements.Add(new Image(stream, doc.getMargineLeft() + 437, tabella2.Y + 18, Convert.ToSingle(0.15)));
+                page.Elements.Add(new Image(execAssemb.GetManifestResourceStream(_strFlagOK), doc.getMargineLeft() + 437, tabella2.Y + 18, Convert.ToSingle(0.15)));
             }
 
 			// The expired-profile note goes below the header and every row: with 4 rows and a row
