@@ -138,9 +138,8 @@ namespace PDFGenerator.Presentation.Section
                 // Disegna i pallini nella tabella
                 int i = 1;
                 // When the first table is present this table has no header, so the dot start is
-                // pulled back by one row height plus the section gap. Otherwise the header cell is
-                // skipped as above.
-                float currY = Y + tabellaNoRap.AltezzaCella - (datasource.TassoRap.Rows.Count > 0 ? dataNoRap.GetRowDim() + doc.getSectionSpace() : 0);
+                // pulled back by one row height. Otherwise the header cell is skipped as above.
+                float currY = Y + tabellaNoRap.AltezzaCella - (datasource.TassoRap.Rows.Count > 0 ? dataNoRap.GetRowDim() : 0);
                 float currX = X;
                 ceTe.DynamicPDF.Merger.ImportedPage currPage = doc.getCurrentPage();
                 foreach (DataRow dr in tabellaNoRap.Datasource.Rows)
