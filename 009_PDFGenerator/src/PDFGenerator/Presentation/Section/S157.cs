@@ -113,7 +113,7 @@ namespace PDFGenerator.Presentation.Section
             page.Elements.Add(new Label("Piramide Attuale", tab.X + 275, tab.Y - 5, 120, 10, Globals.OpenTypeFontVerdanaB, 8, TextAlign.Center));
 
             page.Elements.Add(new ceTe.DynamicPDF.PageElements.Rectangle(tab.X + 190, tab.Y + 173, 163, 23, 0, new RgbColor(232, 236, 237)));
-            page.Elements.Add(new Label(" 100%      50%          0%          50%    100%", tab.X + 190, tab.Y + 179, 320, 10, Globals.OpenTypeFontVerdana, 7, TextAlign.Center));
+            page.Elements.Add(new Label(" 100%      50%          0%          50%    100%", tab.X + 190, tab.Y + 179, 163, 10, Globals.OpenTypeFontVerdana, 7, TextAlign.Center));
 
             dt = new DatiTabella();
             dt.table = datiS157.Tables["RisorseAllocate"];
