@@ -535,8 +535,8 @@ namespace PDFGenerator.Presentation.Section
                     set.LineaSelf.OrderBy(o => o.CodInterno);
                     float coordGP = 0F;
 
-                    // Relies on Note holding at least one entry at this point.
-                    document.Note.RemoveAt(0);
+                    // Drops the first entry when Note holds one at this point.
+                    if (document.Note.Count > 0) document.Note.RemoveAt(0);
 
                     //Gestione Patrimoniale
 
@@ -623,7 +623,7 @@ namespace PDFGenerator.Presentation.Section
                         linest.DrawDiagnosi(datitab, document, notaSezione, false);
 
                         
-                        altezzaTabella = coordGP;
+                        altezzaTabella = linest.AltezzaTabella;
 
                         if (!string.IsNullOrEmpty(stringa))
                         {
@@ -764,7 +764,7 @@ namespace PDFGenerator.Presentation.Section
 
                     docProg.RowFilter = "NomeProgetto = '" + dr["NomeProgetto"].ToString().Replace("'", "''") + "'";
 
-                    docArea.RowFilter = "Progetto = '" + dr["NomeProgetto"].ToString().Replace("'", "''") + "'";
+                    docArea.RowFilter = "CodiceAreaBisogno = '" + area + "' and Progetto = '" + dr["NomeProgetto"].ToString().Replace("'", "''") + "'";
 
                     datitab.table = docProg.ToTable();
 
@@ -876,7 +876,7 @@ namespace PDFGenerator.Presentation.Section
             DataView docPCt = new DataView(datitab.table);
             docPCt.RowFilter = "CodiceAreaBisogno = '" + area + "'";
             datitab.table = docPCt.ToTable();
-            if (stringaGradoCopertura.Length > 0) datitab.table.Rows[0]["Var"] = datitab.table.Rows[0]["Var"].ToString() + document.Note.Find(Nota.TipologiaNota.GradoCopertura, tab2.Id).ToString();
+            if (stringaGradoCopertura.Length > 0) datitab.table.Rows[0]["Var"] = datitab.table.Rows[0]["Var"].ToString() + document.Note.Find(Nota.TipologiaNota.GradoCopertura, "tabella_" + area).ToString();
 
             // Only a null _Progetto keeps the row as read from ProdottiTotale. Any other value,
             // empty included, relabels it "TOTALE" plus the name and shows the value and VaR of
@@ -893,12 +893,12 @@ namespace PDFGenerator.Presentation.Section
             // The total row goes just below the last product table. After a page break the offset
             // is that table's own height plus 25 points (120 gives 145); otherwise it is the whole
             // accumulated height of the header, title and product tables.
-            if (tab2.SaltoPaginaEffettuato)
+            if (tab2 != null && tab2.SaltoPaginaEffettuato)
                 originetabtot = tab2.AltezzaTabella;
             else
                 originetabtot = altezzaTotalTab;
 
-            if (tab2.SaltoPaginaEffettuato)
+            if (tab2 != null && tab2.SaltoPaginaEffettuato)
                 originetabtot += 25;
 
             tab3 = new Tabella(document.getMargineLeft(), document.getLastPos() + originetabtot);
