@@ -98,7 +98,9 @@ namespace PDFGenerator.Presentation.Section
                 datiTabella.setCell(72, TextAlign.Right, Globals.OpenTypeFontVerdanaB, true, 8);
             }
 
-            document.setLastPos(y);
+            document.InsertTable(new Tabella().getTabella(datiTabella));
+
+            document.setLastPos(y + datiTabella.GetRowDim() * datiTabella.getNumRow());
         }
     }
 }
