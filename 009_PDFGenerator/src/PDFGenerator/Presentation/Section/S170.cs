@@ -298,6 +298,7 @@ namespace PDFGenerator.Presentation.Section
             #endregion
             bool flagComplessita = false;
             float marginTopShiftValue = 0F;
+            bool flagRappresentante = false;
             if (dataThread.TipoReport.ToUpper().Equals("DIAGNOSI"))
             {
                 string labelDisclaimer = "";
@@ -325,6 +326,7 @@ namespace PDFGenerator.Presentation.Section
                 }
                 if (!dataThread.IsProffesionalClient && (dataThread.Flagpg.Equals(1) && dataThread.Flagnqp.Equals("S") && dataThread.Flagprlrde.Equals("S"))) //Se rappresentante
                 {
+                    flagRappresentante = true;
                     string labelComplexityRapprDelegatoProf = "Livello di Esperienza e Conoscenza più alto tra quelli associati ai singoli Legali Rappresentanti/Delegati profilati";
                     // Footnote marks are numbered in order: this note becomes (***) when the
                     // complexity note took (**), otherwise (**).
@@ -338,7 +340,7 @@ namespace PDFGenerator.Presentation.Section
 
                 if (!dataThread.profiloIsAct)
                     p.Elements.Add(new Label(Resource.Nota_S96_Scaduto, myGrid.getX(),
-                        flagComplessita ? document.getLastPos() + 24 + marginTopShiftValue : document.getLastPos() + 10 + marginTopShiftValue, 500, 20, Globals.OpenTypeFontVerdana, size + 1, CmykColor.Red));
+                        flagComplessita ? document.getLastPos() + 24 + marginTopShiftValue : document.getLastPos() + (flagRappresentante ? 16 : 10) + marginTopShiftValue, 500, 20, Globals.OpenTypeFontVerdana, size + 1, CmykColor.Red));
 
                 // With exactly three rows, they are read in order as own bank, other institutes
                 // and total. Any other count uses only row 0, which must exist.
@@ -359,7 +361,7 @@ namespace PDFGenerator.Presentation.Section
                     labelComplexity = labelComplexity.Replace("$/Banca/$", rete);
                 }
                 FormattedTextArea frase1 = new FormattedTextArea(labelComplexity, document.getMargineLeft(),
-                    flagComplessita ? document.getLastPos() + 30 : document.getLastPos() + 16, 500, 20
+                    flagComplessita ? document.getLastPos() + 30 : document.getLastPos() + (flagRappresentante && !dataThread.profiloIsAct ? 22 : 16), 500, 20
                                                        , new FontFamily("pipp", Globals.OpenTypeFontVerdana, Globals.OpenTypeFontVerdanaB,
                                                                         Globals.OpenTypeFontVerdanaZ, Globals.OpenTypeFontVerdanaZ), size + 1, false);
                 // The 20 passed above is only a starting height; it is replaced with the height
@@ -405,7 +407,7 @@ namespace PDFGenerator.Presentation.Section
                     else
                         testoRiga1_0 = String.IsNullOrEmpty(testoLegendaRischioLaminae) ? "(*) " + testoRiga1_0 : "(**) " + testoRiga1_0;
                     p.Elements.Add(new Label(testoRiga1_0, myGrid.getX(),
-                        flagComplessita ? document.getLastPos() + 8 + offsetHeigthComplexity : document.getLastPos(), 500, 20, Globals.OpenTypeFontVerdana, size + 1));
+                        flagComplessita ? document.getLastPos() + 8 + offsetHeigthComplexity : document.getLastPos() + offsetHeigthComplexity, 500, 20, Globals.OpenTypeFontVerdana, size + 1));
                 }
 
                 #endregion
