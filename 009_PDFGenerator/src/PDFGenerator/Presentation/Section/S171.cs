@@ -196,7 +196,7 @@ namespace PDFGenerator.Presentation.Section
             
             tableTotali.Draw(dati, pdf, false);
             // The cursor moves only here, so the offset must cover both tables.
-            pdf.setLastPos(tableTotali.AltezzaTabella + table.AltezzaTabella + 5);
+            pdf.setLastPos(tableTotali.AltezzaTabella + table.AltezzaTabella + 25 + 5);
         }
 
         public void setTitolo(string label)
