@@ -158,7 +158,7 @@ namespace PDFGenerator.Presentation.Section
                 doc.setChapterHeader(Nota, 0, 520, 7);
 
             string NotaAlternativa = dataThread.SezioneReport.NotaAlternativa;
-            if (!String.IsNullOrEmpty(Nota))
+            if (!String.IsNullOrEmpty(NotaAlternativa))
                 doc.setChapterHeader(NotaAlternativa, 0, 520, 7);
             
             /*fine gestione*/
