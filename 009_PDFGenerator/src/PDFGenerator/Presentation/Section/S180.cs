@@ -182,6 +182,7 @@ namespace PDFGenerator.Presentation.Section
           tabellaAltroPatrimonio.Draw(dati, doc, false);
 
           page = doc.getCurrentPage();
+          lunghezza = 0;
           if (!string.IsNullOrEmpty(notaAlt))
           {
             // The height is set to what the text needs, so the element grows with the note instead
