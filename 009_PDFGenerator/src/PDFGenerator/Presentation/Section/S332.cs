@@ -33,9 +33,9 @@ namespace PDFGenerator.Presentation.Section
       this.document = datathread.DocumentPDF;
       this.@set = (DataSetS332)datathread.Data.DatiSezione;
 
-      // The tables are reassigned and the pie redrawn once per entry of RisorsePercentuali. An
+      // The tables are assigned and the pie drawn once when RisorsePercentuali has entries. An
       // empty list draws nothing and leaves the position unchanged.
-      for (int i = 0; i < @set.RisorsePercentuali.Count; i++)
+      if (@set.RisorsePercentuali.Count > 0)
       {
 
         this.tabTortaTabella = @set.Tables["MacroAssetClass"];
