@@ -7,6 +7,7 @@ using PDFGenerator.BusinessLayer;
 using PDFGenerator.BusinessLayer.DataSection;
 using PDFGenerator.Presentation.Section.Tables;
 using System;
+using System.Globalization;
 
 namespace PDFGenerator.Presentation.Section
 {
@@ -61,9 +62,9 @@ namespace PDFGenerator.Presentation.Section
             // Rows[1] must exist and its Valore must be numeric; the marker is placed from that
             // value.
             float value = Convert.ToSingle(dettabella.table.Rows[1]["Valore"]);
-            // ToString uses the current culture, so "1,5", "3,5" and "7,5" match only where the
-            // decimal separator is a comma. Other values fall to the default.
-            float x = getX(value.ToString());
+            // The value is written with a comma as decimal separator whatever the host culture, so
+            // "1,5", "3,5" and "7,5" match. Other values fall to the default.
+            float x = getX(value.ToString(CultureInfo.InvariantCulture).Replace(".", ","));
             pagina.Elements.Add(new Image(file2, x, doc.getLastPos() + dettabella.GetRowDim() * 0.7f, 0.25f));
             FormatNum fn = new FormatNum();
             // This replaces the number with text ending in "%", so it must come after the numeric
