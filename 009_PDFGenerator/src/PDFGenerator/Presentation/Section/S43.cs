@@ -276,9 +276,10 @@ namespace PDFGenerator.Presentation.Section
                 notacopertura = datitab.table.Rows[0]["Copertura"] == System.DBNull.Value ? string.Empty : datitab.table.Rows[0]["Copertura"].ToString();
                 if (notacopertura.Length > 0)
                 {
-                    // Clearing puts the coverage note at index 0. Its text is copied into the
-                    // table's notes before RemoveAt(0) drops that entry.
+                    // After clearing, a placeholder sits at index 0 ahead of the coverage note, so
+                    // RemoveAt(0) drops the placeholder and the coverage note stays for the totals.
                     document.Note.Clear();
+                    document.Note.Add(new Nota(Nota.TipologiaNota.NonImpostato, tabella.Id, ""));
                     document.Note.Add(new Nota(Nota.TipologiaNota.GradoCopertura, tabella.Id, notacopertura));
                     tabella.NotaTabella.Add(document.Note.Find(Nota.TipologiaNota.GradoCopertura,tabella.Id).Testo);
                 }
@@ -608,9 +609,8 @@ namespace PDFGenerator.Presentation.Section
             if (notacopertura.Length>0)
                datitab.table.Rows[0]["Var"] = datitab.table.Rows[0]["Var"] + document.Note.Find(Nota.TipologiaNota.GradoCopertura, table2.Id).ToString();
             
-            // Only null skips this. An empty _Progetto still replaces the totals row, giving the
-            // label "TOTALE " and the last project's values.
-            if (_Progetto != null)
+            // A null or empty _Progetto skips this and keeps the area totals row.
+            if (!string.IsNullOrEmpty(_Progetto))
             {
                 datitab.table.Rows[0]["Totale"] = "TOTALE " +_Progetto.ToUpper();
                 datitab.table.Rows[0]["Controvalore"] = totcont;
