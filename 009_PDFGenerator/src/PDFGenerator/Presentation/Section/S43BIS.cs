@@ -61,6 +61,7 @@ namespace PDFGenerator.Presentation.Section
             DataTable dt = v.ToTable(true, "CodiceAreaBisogno");
             //se il numero di aree è maggiore di 1 allora ci saranno altre tabelle dopo
             this.moreTables = (dt.Rows.Count > 1);
+            this.tableCount = (this.Area == null) ? dt.Rows.Count : 1;
             dataThread.UltimaSezioneStampata = "";
             page = document.getCurrentPage();
             DataView dv;
@@ -274,9 +275,9 @@ namespace PDFGenerator.Presentation.Section
             tabella3.DrawMonitoraggio(datitab, document, this.notaSezione, tableCount == 0, ref this.notaSezioneStampata,false);
 
             datitab = new DatiTabella();
-            // The totals come from the shared ProdottiTotale table, so the Var edit below is made
-            // on the data set's own row.
-            datitab.table = set.Tables["ProdottiTotale"];
+            // The totals come from a copy of the shared ProdottiTotale table, so the Var edit below
+            // does not change the data set's own row.
+            datitab.table = set.Tables["ProdottiTotale"].Copy();
             datitab.CellClear();
             // Appends the coverage note's ToString output to the totals Var cell, so the totals
             // row carries the same marker as the table.
@@ -335,6 +336,7 @@ namespace PDFGenerator.Presentation.Section
         /// </summary>
         private void writeAreaProgetto(DatiTabella datitab, DocumentPDF document, string area,string nomeprogetto, DataThread dataThread)
         {
+            this.tableCount--;
             float Limite = 0.0f;
             FormatNum fn = new FormatNum();
 
@@ -406,7 +408,7 @@ namespace PDFGenerator.Presentation.Section
                 tabella3.DrawMonitoraggio(datitab, document, this.notaSezione, tableCount == 0, ref this.notaSezioneStampata, false);
 
                 datitab = new DatiTabella();
-                datitab.table = set.Tables["ProdottiTotale"];
+                datitab.table = set.Tables["ProdottiTotale"].Copy();
                 datitab.CellClear();
                 if (grado.Length > 0)
                     datitab.table.Rows[0]["Var"] = datitab.table.Rows[0]["Var"].ToString() + document.Note.Find(Nota.TipologiaNota.GradoCopertura, tabella3.Id).ToString();
@@ -421,6 +423,11 @@ namespace PDFGenerator.Presentation.Section
                     tabella4.Colonne.Add(new Colonna("Totale", "", 130, TipoAllineamento.SINISTRA, true, 8, true));
                     tabella4.Colonne.Add(new Colonna("Controvalore", "", 102, TipoAllineamento.DESTRA, true, 8, true));
                     tabella4.Colonne.Add(new Colonna("Var", "", 280, TipoAllineamento.DESTRA, true, 8, true));
+                    if (document.checkMargin(datitab.GetRowDim() * 4 + 20))
+                    {
+                        document.addPage();
+                        notaSezioneStampata = false;
+                    }
 
                     tabella4.Draw(datitab, document, false);
 
@@ -438,7 +445,6 @@ namespace PDFGenerator.Presentation.Section
                     document.setLastPos(Limite + 10);
                 }
 
-                document.setLastPos(Limite + 10);
                 this.notaSezioneStampata = true;
             }
         }
