@@ -211,8 +211,8 @@ namespace PDFGenerator.Presentation.Section
                     break;
             }
             tabT.Draw(datitab, document, false);
-            // Passes the sum of both table heights. The 25-unit gap is not part of it.
-            document.setLastPos(tabT.AltezzaTabella + tab.AltezzaTabella);
+            // Passes the sum of both table heights plus the 25-unit gap between them.
+            document.setLastPos(tabT.AltezzaTabella + tab.AltezzaTabella + 25);
         }
 
     }
