@@ -87,7 +87,8 @@ namespace PDFGenerator.Presentation.Section
                 dbTable.setCell(70, TextAlign.Right, Globals.OpenTypeFontVerdanaB, true, 8);
                 dbTable.setCell(72, TextAlign.Right, Globals.OpenTypeFontVerdanaB, true, 8);
             }
-            documentPDF.setLastPos(y);
+            documentPDF.InsertTable(tabella.getTabella(dbTable));
+            documentPDF.setLastPos(y + dbTable.GetRowDim() * dbTable.getNumRow());
         }
     }
 }
