@@ -94,8 +94,8 @@ namespace PDFGenerator.Presentation.Section
                 tabellaT.Colonne.Add(new Colonna("Var", "", 280, TipoAllineamento.DESTRA, true, 8, true));
             }
             tabellaT.Draw(dbTable, documentPDF, false);
-            // Passes the sum of both table heights. The 25-unit gap is not part of it.
-            documentPDF.setLastPos(tabellaT.AltezzaTabella + tabella.AltezzaTabella);
+            // Passes the sum of both table heights plus the 25-unit gap between them.
+            documentPDF.setLastPos(tabellaT.AltezzaTabella + tabella.AltezzaTabella + 25);
         }
 
         /// <summary>
