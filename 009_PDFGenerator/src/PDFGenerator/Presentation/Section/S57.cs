@@ -340,7 +340,7 @@ namespace PDFGenerator.Presentation.Section
             page.Elements.Add(new Rectangle(x, y+170, 122, 23, 0,
                         new RgbColor(232, 236, 237)));//pale blue
             
-            page.Elements.Add(new Label("0%     25%     50%    75%  100%",  x, y + 176, 320, 10, Globals.OpenTypeFontVerdana, 7, ceTe.DynamicPDF.TextAlign.Center));
+            page.Elements.Add(new Label("0%     25%     50%    75%  100%",  x, y + 176, 122, 10, Globals.OpenTypeFontVerdana, 7, ceTe.DynamicPDF.TextAlign.Center));
 
         }
 
@@ -366,6 +366,7 @@ namespace PDFGenerator.Presentation.Section
                 if (!row.IsNull("Nota") && ((int)row["Nota"] == 1 || (int)row["Nota"] == 2))
                 {
                     PaginaCorrente.Elements.Add(new Image(resourceStream, 370, pos+2, .2F));
+                    resourceStream = a.GetManifestResourceStream(path);
                     pos +=  datitab.GetRowDim();
                     nota = (int)row["Nota"];
                 }
