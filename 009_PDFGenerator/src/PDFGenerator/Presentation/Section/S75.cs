@@ -94,7 +94,7 @@ namespace PDFGenerator.Presentation.Section
 
         /// <summary>
         /// Draws one marker per recognised row. pos starts one row down to skip the header and
-        /// advances only inside a matched case.
+        /// advances once for every row.
         /// </summary>
         private void writeMarker(DocumentPDF document)
         {
@@ -136,6 +136,9 @@ namespace PDFGenerator.Presentation.Section
                             document.getLastPos() - 5 + pos, 10, 10, 0, new RgbColor(0, 0, 0));
                         rect.CornerRadius = 5;
                         PaginaCorrente.Elements.Add(rect);
+                        pos +=  datitab.GetRowDim();
+                        break;
+                    default:
                         pos +=  datitab.GetRowDim();
                         break;
                 }
