@@ -192,13 +192,13 @@ namespace PDFGenerator.Presentation.Section
                     break;
                 case 3:
                     page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(img, oDocumentPDF.getMargineLeft() + 245, oTabella.Y - 10, 0.57f));
-                    page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(img, oDocumentPDF.getMargineLeft() + 395, oTabella.Y - 10, 0.57f));
+                    page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(oAssembly.GetManifestResourceStream(UtilityManager.getAppSetting("FrecciaS80")), oDocumentPDF.getMargineLeft() + 395, oTabella.Y - 10, 0.57f));
                     break;
                 default:
                     break;
             }
-            // Only the two table heights are passed here; the 30 gap is not included.
-            oDocumentPDF.setLastPos(oTabella.AltezzaTabella + oTabella2.AltezzaTabella);
+            // Moves past both tables and the 30 gap between them.
+            oDocumentPDF.setLastPos(oTabella.AltezzaTabella + 30 + oTabella2.AltezzaTabella);
 
         }
     }
