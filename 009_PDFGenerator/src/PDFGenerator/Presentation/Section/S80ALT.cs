@@ -150,13 +150,13 @@ namespace PDFGenerator.Presentation.Section
             startPositionTable = startPositionTable + 40;
 
             //TABLE RISORSE DA ERARIO ALLOCATE E ALLOCATE
-            rowPiramide = dsS80ALT.Tables["RisorseNonAllocate"].Rows[0];
+            rowPiramide = dsS80ALT.Tables["RisorseAllocate"].Rows[0];
             
             // An empty cell (DBNull also renders as empty text) marks an absent phase, and "0,00"
             // is the formatted zero amount. && binds tighter than ||, so each phase is tested as a
             // pair, and the block runs when any phase holds something other than those two
-            // strings. The test reads the RisorseNonAllocate row, not the RisorseAllocate row it
-            // then draws; the unallocated table below uses the same test.
+            // strings. The test reads the RisorseAllocate row it then draws; the unallocated
+            // table below uses the same test on its own row.
             if (rowPiramide["fase1"].ToString() != "0,00" && rowPiramide["fase1"].ToString() != string.Empty ||
                 rowPiramide["fase2"].ToString() != "0,00" && rowPiramide["fase2"].ToString() != string.Empty ||
                 rowPiramide["fase3"].ToString() != "0,00" && rowPiramide["fase3"].ToString() != string.Empty)
@@ -621,7 +621,7 @@ namespace PDFGenerator.Presentation.Section
                 case 3:
        
                     page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(file, d.getMargineLeft() + 245, tPiramide.Y -10, 0.57f));
-                    page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(file, d.getMargineLeft() + 395, tPiramide.Y -10, 0.57f));
+                    page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(thisExe.GetManifestResourceStream(UtilityManager.getAppSetting("FrecciaS80")), d.getMargineLeft() + 395, tPiramide.Y -10, 0.57f));
                     break;
             }
             // The footnote table starts 13 above the bottom of the follow-up rows.
