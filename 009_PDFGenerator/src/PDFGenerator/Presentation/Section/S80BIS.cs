@@ -473,6 +473,7 @@ namespace PDFGenerator.Presentation.Section
                     case 3:
 
                         pagina.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(file, doc.getMargineLeft() + 245, tabella.Y - 10, 0.57f));
+                        file = thisExe.GetManifestResourceStream(GardaZa.Utilities.UtilityManager.getAppSetting("FrecciaS80"));
                         pagina.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(file, doc.getMargineLeft() + 395, tabella.Y - 10, 0.57f));
                         break;
                 }
@@ -502,11 +503,10 @@ namespace PDFGenerator.Presentation.Section
                         Globals.OpenTypeFontVerdana,
                         6f,
                         ceTe.DynamicPDF.TextAlign.FullJustify));
-
-                // Leaves the position below the tables plus 20. This happens only when a footnote
-                // is printed.
-                doc.setLastPos(tabella.AltezzaTabella + tabella1.AltezzaTabella + tabella2.AltezzaTabella + tabella3.AltezzaTabella + tabella4.AltezzaTabella + 20);
             }
+
+            // Leaves the position below the tables plus 20.
+            doc.setLastPos(tabella.AltezzaTabella + tabella1.AltezzaTabella + tabella2.AltezzaTabella + tabella3.AltezzaTabella + tabella4.AltezzaTabella + 20);
         }
     }
 	#endregion
