@@ -110,7 +110,7 @@ namespace PDFGenerator.Presentation.Section
 
             t.Draw(dati, doc, false);
 
-            float lastpos = t.AltezzaTabella + tabella.AltezzaTabella;
+            float lastpos = t.AltezzaTabella + tabella.AltezzaTabella + 25;
             doc.setLastPos(lastpos + 5);
         }
 
