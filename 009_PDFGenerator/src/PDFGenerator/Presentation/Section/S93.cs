@@ -72,7 +72,7 @@ namespace PDFGenerator.Presentation.Section
             ta1.Colonne.Add(col);
             ta1.Draw(datiTabella, doc, false);
 
-            doc.setLastPos((ta.AltezzaTabella));
+            doc.setLastPos((ta.AltezzaTabella + ta1.AltezzaTabella));
         }
 
         public void setTitolo(string label)
