@@ -211,6 +211,8 @@ namespace PDFGenerator.Presentation.Section
                 // newly added row it removes the row, which shifts the indexes of later rows.
                 datiTabella1.table.Rows[2].Delete();
 
+                documentPDF.InsertTable(tabella1.getTabella(datiTabella1));
+
                 // The branches depend on the negative current-account total and the pending sum. A
                 // total above zero together with a non-zero pending sum matches no branch, so no
                 // note, totals or footer are drawn.
