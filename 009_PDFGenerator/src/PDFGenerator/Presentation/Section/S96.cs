@@ -376,12 +376,12 @@ namespace PDFGenerator.Presentation.Section
 
                 if (datiSezione.Indicatori[0].RischioCredito == false)
                 {
-                    actualpage.Elements.Add(new Image(streamNO, posx_rettangolo, posy_rettangolo, 0.15f));
+                    actualpage.Elements.Add(new Image(assembly.GetManifestResourceStream(checkNO), posx_rettangolo, posy_rettangolo, 0.15f));
                     actualpage.Elements.Add(new Label("Il livello di Rischio Credito dei Suoi Investimenti è, oggi, NON coerente con il Suo profilo finanziario.", documentPDF.getMargineLeft() + 25, posy_rettangolo, 512, 12, Globals.OpenTypeFontVerdana, 7));
                 }
                 else
                 {
-                    actualpage.Elements.Add(new Image(streamOK, posx_rettangolo, posy_rettangolo, 0.15f));
+                    actualpage.Elements.Add(new Image(assembly.GetManifestResourceStream(checkOK), posx_rettangolo, posy_rettangolo, 0.15f));
                     actualpage.Elements.Add(new Label("Il livello di Rischio Credito dei Suoi Investimenti è, oggi, coerente con il Suo profilo finanziario.", documentPDF.getMargineLeft() + 25, posy_rettangolo, 512, 12, Globals.OpenTypeFontVerdana, 7));
                 }
 
