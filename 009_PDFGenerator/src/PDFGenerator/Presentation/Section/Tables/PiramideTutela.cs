@@ -82,9 +82,8 @@ namespace PDFGenerator.Presentation.Section.Tables
 
             Assembly bind = Assembly.GetExecutingAssembly();
             Stream immagine = bind.GetManifestResourceStream(ImmaginePiramidePatrimoniale);
-            // The image is placed at a fixed page position and scale, unaffected by X or the
-            // current position.
-            currentPage.Elements.Add(new Image(immagine, 37, 290, 0.1f));
+            // The image is placed below the title band, at the computed X and current position.
+            currentPage.Elements.Add(new Image(immagine, X_top, tmpy, Size_img));
         }
         #endregion
     }
