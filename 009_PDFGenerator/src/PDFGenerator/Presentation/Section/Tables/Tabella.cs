@@ -928,13 +928,13 @@ namespace PDFGenerator.Presentation.Section.Tables
             {
                 dati.setHeader();
                 dati.setHeaderFont(this._headerfont);
-                // Once a page break has happened with the header on, dataviewSaltoPagina must not
-                // be null. The height is the section rows plus 30 for the header.
+                // Once a page break has happened with the header on, the height is the section
+                // rows plus 30 for the header.
                 if (_saltopaginaeffettuato) // se effettuo il salto pagina
                 {
                     // setto i valori della var e della copertura,
                     DataTable dtskip = new DataTable();
-                    dtskip = dataviewSaltoPagina.ToTable();
+                    dtskip = dati.table;
                     setAsterischiVar(ref document, dtskip);
                     _altezzatabella = (dtskip.Rows.Count * _altezzacella) + 30;
                 }
@@ -1060,7 +1060,7 @@ namespace PDFGenerator.Presentation.Section.Tables
                 {
                     // setto i valori della var e della copertura,
                     DataTable dtskip = new DataTable();
-                    dtskip = dataviewSaltoPagina.ToTable();
+                    dtskip = dati.table;
                     setAsterischiVar(ref document, dtskip);
                     _altezzatabella = (dtskip.Rows.Count * _altezzacella) + 30;
                 }
@@ -1356,6 +1356,12 @@ namespace PDFGenerator.Presentation.Section.Tables
                                                  Convert.ToSingle(dati.campi[ind]) - 5 + x8, x5, FontType, Convert.ToSingle(dati.fontDim[ind]), false);
                                     f.Style.Paragraph.Align = (TextAlign)dati.align[ind];
                                 }
+                                if ((TextAlign)dati.align[ind] == TextAlign.Center && ind != 0)
+                                {
+                                    f = new FormattedTextArea(str0, x + cellX + 10, y - y5 - (y9 - Convert.ToSingle(dati.fontDim[ind])),
+                                                Convert.ToSingle(dati.campi[ind]) - 5 + x8, x5, FontType, Convert.ToSingle(dati.fontDim[ind]), false);
+                                    f.Style.Paragraph.Align = (TextAlign)dati.align[ind];
+                                }
 
                                 if (ind == 0)
                                 {
@@ -1389,6 +1395,12 @@ namespace PDFGenerator.Presentation.Section.Tables
                                 {
                                     f = new FormattedTextArea(str0, x + cellX, y - y5 - (y9 - Convert.ToSingle(dati.fontDim[ind])),
                                                  Convert.ToSingle(dati.campi[ind]) - 5 + x8, x5, FontType, Convert.ToSingle(dati.fontDim[ind]), false);
+                                    f.Style.Paragraph.Align = (TextAlign)dati.align[ind];
+                                }
+                                if ((TextAlign)dati.align[ind] == TextAlign.Center && ind != 0)
+                                {
+                                    f = new FormattedTextArea(str0, x + cellX + 10, y - y5 - (y9 - Convert.ToSingle(dati.fontDim[ind])),
+                                                Convert.ToSingle(dati.campi[ind]) - 5 + x8, x5, FontType, Convert.ToSingle(dati.fontDim[ind]), false);
                                     f.Style.Paragraph.Align = (TextAlign)dati.align[ind];
                                 }
 
