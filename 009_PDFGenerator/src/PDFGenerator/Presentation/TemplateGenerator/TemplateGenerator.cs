@@ -401,8 +401,8 @@ namespace PDFGenerator.Presentation.TemplateGenerator
         }
 
         /// <summary>
-        /// This has the same walk as the overload above. Section text is used as is, and any table
-        /// section is replaced by the fixed profile table drawn into doc.
+        /// This has the same walk as the overload above. Section text gets the same conversion and
+        /// substitution, and any table section is replaced by the fixed profile table drawn into doc.
         /// </summary>
         private void SetTemplateNewGlossario(DocumentPDF doc, List<ImportedPage> p, PdfDocument pp, string rete, TipoContratto tc, string report, string Flagnqp = null, string Flagprlrde = null, string Flagpg = null, bool isAdeguato = false)
         {
@@ -462,10 +462,9 @@ namespace PDFGenerator.Presentation.TemplateGenerator
                         }
                         if (sezIn.sectionText != null)
                         {
-                            // Here the section text is used as it stands. There is no {{ }}
-                            // conversion and no /$Banca$/ substitution, unlike the overload
-                            // without a DocumentPDF.
-                            _glossarioText = sezIn.sectionText;
+                            // Section text goes through the {{ }} conversion and the bank-name
+                            // substitution before layout, as in the overload without a DocumentPDF.
+                            _glossarioText = HtmlTagFormat(sezIn.sectionText).Replace("/$Banca$/", Rete(rete));
                             FormattedTextArea txtGlossario = new FormattedTextArea(_glossarioText, tp.GlossarioMarginRight, _margineUP, 520, 100, new FontFamily("pipp", _verdana, _verdanaBold, _verdanaItalic, _verdanaBoldItalic), _sizeparagrafo, true);
                             txtGlossario.Height = txtGlossario.GetRequiredHeight();
                             p[contpagine].Elements.Add(txtGlossario);
