@@ -221,7 +221,7 @@ namespace PDFGenerator.Presentation.TemplateGenerator
 
                 if (query.Descendants("body").Descendants("p").Count() > 0)
                 {
-                    if (!string.IsNullOrEmpty(query.Descendants("title").FirstOrDefault().Value))
+                    if (query.Descendants("title").FirstOrDefault() != null && !string.IsNullOrEmpty(query.Descendants("title").FirstOrDefault().Value))
                     {
                         data.sectionText += "<b>" + query.Descendants("title").FirstOrDefault().Value + "</b>";
                         data.sectionText += "\r\n";
