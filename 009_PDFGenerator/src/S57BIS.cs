@@ -209,7 +209,7 @@ public class S57BIS: ISezione
 
         }
 
-        if (DataSet.Tables["RisorseNonAllocate"].Rows.Count > 0)
+        if (DataSet.Tables["RisorseAllocate"].Rows.Count > 0)
              Allocate.Draw(datiTab, doc, false);
 
 
