@@ -69,6 +69,17 @@ public class SezioniTests : IClassFixture<SezioniTests.Report>
     }
 
     [Fact]
+    public void Sezioni_PatrimonioFinanziario_SoloLoScartoDiArrotondamentoVaAllaClassePiuGrande()
+    {
+        // S32 and S163: classes of 50000, 30000 and 20000 and no third-party total; the gap is no rounding
+        // remainder, so the largest class keeps its value and the total is the sum of the rows
+        Assert.Contains("Sezione S32 Controvalore € Peso (%) Liquidità 50000,00 50 Obbligazionario 30000,00 30,00 Azionario 20000,00 20,00 Descrizione TOTALE 100.000,00 100,00", _report.Diagnosi);
+        Assert.Contains("Sezione S163 100.000,00 100,00", _report.Monitoraggio);
+        // S129: the movements carry their note asterisks and still count in the profit or loss
+        Assert.Contains("Utile / Perdita (€) -28.000,00", _report.Monitoraggio);
+    }
+
+    [Fact]
     public void Sezioni_SenzaRighe_NeTitoloNeCorpo()
     {
         // S36 and S93 load nothing: neither their paragraph heading nor an index entry is printed
