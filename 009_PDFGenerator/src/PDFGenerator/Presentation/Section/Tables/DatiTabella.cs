@@ -102,13 +102,13 @@ namespace PDFGenerator.Presentation.Section.Tables
         }
 
         /// <summary>
-        /// The first call creates a per-row array sized to the rows present at that moment, each
-        /// set to the default height. Rows added later have no entry, and index must fall within
-        /// that size.
+        /// The first call, and the first after the table has changed size, creates a per-row array
+        /// sized to the rows present at that moment, each set to the default height. index must fall
+        /// within that size.
         /// </summary>
         public void SetRowDim(float dim, int index)
         {
-            if (tableRowsDim != null)
+            if (tableRowsDim != null && tableRowsDim.Length == table.Rows.Count)
                 tableRowsDim[index] = dim;
             else
             {
