@@ -130,7 +130,7 @@ public class DSS88PatrimonioNonRappresentabileCalcoloRendimento : IDataSection
                 if (row["Contratto"].ToString().IndexOf("VP") > 0 && row["Tipo_Prodotto"].ToString().Trim() == "CC")
                     row["<IMAGE>"] = WebConfigParameter.getParameter("SavingMap");
 
-                //Bug 36357 - SAVING MAP SU I@W
+                //SAVING MAP SU I@W
                 else
                 {
                     // Reached only when the VP/CC test fails; each FO contract costs one

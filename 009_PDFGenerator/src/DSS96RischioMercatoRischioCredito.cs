@@ -762,7 +762,7 @@ public class RischioRelativo_PesoPercentuale
             // A null var_needarea counts as 0. Current value must be non-null or Convert throws.
             RischioData = varneedarea * controvaloreAttualeDouble;
 
-            //#5731 - le aree di bisogno senza prodotti associati                
+            //le aree di bisogno senza prodotti associati                
             if (RischioData != 0)
             {
                 // Reached only when var × value is non-zero, so rows with a null var give 0

@@ -101,7 +101,7 @@ namespace PDFGenerator.BusinessLayer.DataSection
                     {
                         movRow.Valore = formatnum.ConvertNum(drMOVIMENTI[0]["DettMov"].ToString());
 
-                        //redmine.3943 modifica valore
+                        //modifica valore
                         if (!drMOVIMENTI[0]["NumeroAsterischiNota"].Equals(DBNull.Value))
                         {
                             // The count must parse as Int16. The stars are appended after the

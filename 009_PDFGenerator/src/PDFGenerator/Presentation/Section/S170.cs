@@ -265,7 +265,7 @@ namespace PDFGenerator.Presentation.Section
                 document.nextPage(document.getMargineLeft());
                 p = document.getCurrentPage();
             }
-            //note stylability BUG 002644
+            //note stylability
             myGrid.table.Columns.Remove(myGrid.table.Columns["copertura"]);
             myGrid.table.Columns.Remove(myGrid.table.Columns["ordine"]);
 

@@ -12,7 +12,7 @@ using ceTe.DynamicPDF.PageElements.Charting;
 using System.Xml.Linq;
 using GardaZa.Utilities;
 
-// Ticket 9647 - Creazione della sezione della piramide contratto per tenerla isolata
+// Creazione della sezione della piramide contratto per tenerla isolata
 
 namespace PDFGenerator.Presentation.Section.Tables
 {
