@@ -963,14 +963,14 @@ public class RischioRelativo_PesoPercentuale
             decimal sottrazione = 0.0m;
             decimal invrischiopeso = 0.0m;
 
-            foreach (RischioRelativo_PesoPercentuale foo in listadaarrotondare)
+            foreach (RischioRelativo_PesoPercentuale voce in listadaarrotondare)
             {
-                if (foo.Area.ToLower() == "inv")
+                if (voce.Area.ToLower() == "inv")
                 {
                     if (tiporitorno == TipoRitorno.RISCHIO)
-                        invrischiopeso += foo.Rischio;
+                        invrischiopeso += voce.Rischio;
                     else if (tiporitorno == TipoRitorno.PESO)
-                        invrischiopeso += foo.Peso;
+                        invrischiopeso += voce.Peso;
                 }
             }
 
