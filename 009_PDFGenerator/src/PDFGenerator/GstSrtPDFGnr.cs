@@ -24,7 +24,6 @@ namespace PDFGenerator
                 // Parameter names must match those declared by the stored procedure.
                 List<Parametro> listaParam = new List<Parametro>();
                 Parametro param = new Parametro();
-                param = new Parametro();
                 param.DbType = DbType.String;
                 param.ParameterName = "codicefiscale";
                 param.Value = codiceFiscale;
@@ -61,7 +60,6 @@ namespace PDFGenerator
         {
             List<Parametro> listaParam = new List<Parametro>();
             Parametro param = new Parametro();
-            param = new Parametro();
             param.DbType = DbType.String;
             param.ParameterName = "codicefiscale";
             param.Value = codiceFiscale;

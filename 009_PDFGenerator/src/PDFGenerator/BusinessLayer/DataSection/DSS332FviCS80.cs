@@ -59,7 +59,7 @@ namespace PDFGenerator.BusinessLayer.DataSection
                     // highestRow stays null and no remainder is applied.
                     if (cv > highestAmount)
                     {
-                        highestAmount = (decimal)cv;
+                        highestAmount = cv;
                         highestRow = dataRow;
                     }
                     restanteDelTotaleEltaraFinanziario -= cv;
@@ -69,7 +69,7 @@ namespace PDFGenerator.BusinessLayer.DataSection
 
                     if (percentuale > highestPerc)
                     {
-                        highestPerc = (decimal)percentuale;
+                        highestPerc = percentuale;
                         highestPercRow = dataRow;
                     }
 
