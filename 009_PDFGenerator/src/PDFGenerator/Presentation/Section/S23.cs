@@ -158,23 +158,15 @@ namespace PDFGenerator.Presentation.Section
             string strTMP1 = UtilityManager.getAppSetting("FlagOK");
             string strTMP2 = UtilityManager.getAppSetting("FlagNO");
             System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-            Stream myStream1 = myAssembly.GetManifestResourceStream(strTMP1);
-            Stream myStream2 = myAssembly.GetManifestResourceStream(strTMP2);
-            MemoryStream buffer1 = new MemoryStream();
-            myStream1.CopyTo(buffer1);
-            byte[] flagOkBytes = buffer1.ToArray();
-            MemoryStream buffer2 = new MemoryStream();
-            myStream2.CopyTo(buffer2);
-            byte[] flagNoBytes = buffer2.ToArray();
             for (int i = 0; i < datitab.table.Rows.Count; i++)
             {
                 DataRow dr = datitab.table.Rows[i];
                 // The (int) cast needs an int column. Values other than 0 and 1 draw no flag, but
                 // y still advances so later flags stay aligned.
                 if ((dr["Rispetto"] != DBNull.Value) && ((int)dr["Rispetto"] == 1))
-                    page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(new MemoryStream(flagOkBytes), 515, y, 0.1f));
+                    page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(myAssembly.GetManifestResourceStream(strTMP1), 515, y, 0.1f));
                 if ((dr["Rispetto"] != DBNull.Value) && ((int)dr["Rispetto"] == 0))
-                    page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(new MemoryStream(flagNoBytes), 515, y, 0.1f));
+                    page.Elements.Add(new ceTe.DynamicPDF.PageElements.Image(myAssembly.GetManifestResourceStream(strTMP2), 515, y, 0.1f));
                 y += datitab.GetRowDim();
             }
         }
