@@ -20,7 +20,7 @@ INSERT INTO EventiLog VALUES
     (6, 'Cambio stato del report da “Unlocked” a “Locked” (C6)'),
     (7, 'Inserimento del report');
 
--- The PDFs (storico documenti) that IDImage points to: their owner and the network user.
+-- The PDFs (storico documenti) that IDImage points to.
 CREATE TABLE StoricoDocumenti (
     IDImage INT NOT NULL PRIMARY KEY,
     Rete VARCHAR(100) NULL,
@@ -35,23 +35,29 @@ CREATE TABLE LogPDF (
     Applicativo VARCHAR(50) NULL,
     Tipo INT NOT NULL,
     IDImage INT NULL,
+    Nome VARCHAR(100) NULL,
+    Cognome VARCHAR(100) NULL,
+    Rete VARCHAR(100) NULL,
+    PB VARCHAR(100) NULL,
+    CodiceFiscale VARCHAR(16) NULL,
     Data_Inserimento DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
 DELIMITER //
-CREATE PROCEDURE writeLogPDF(IN Applicativo VARCHAR(50), IN Tipo INT, IN IDImage INT)
+CREATE PROCEDURE writeLogPDF(IN Applicativo VARCHAR(50), IN Tipo INT, IN IDImage INT, IN Nome VARCHAR(100), IN Cognome VARCHAR(100),
+    IN Rete VARCHAR(100), IN PB VARCHAR(100), IN cf VARCHAR(16))
 BEGIN
-    INSERT INTO LogPDF (Applicativo, Tipo, IDImage) VALUES (Applicativo, Tipo, IDImage);
+    INSERT INTO LogPDF (Applicativo, Tipo, IDImage, Nome, Cognome, Rete, PB, CodiceFiscale) VALUES (Applicativo, Tipo, IDImage, Nome, Cognome, Rete, PB, cf);
 END //
 
--- The entries of one PDF; a null Rete or cf does not filter.
+-- The entries of one PDF with the user who triggered each; a null Rete or cf does not filter.
 CREATE PROCEDURE readLogPDF(IN Rete VARCHAR(100), IN IDImage INT, IN cf VARCHAR(16))
 BEGIN
-    SELECT E.Evento, D.Nome, D.Cognome, L.Data_Inserimento
+    SELECT E.Evento, L.Nome, L.Cognome, L.Data_Inserimento
     FROM LogPDF L
     JOIN StoricoDocumenti D ON D.IDImage = L.IDImage
     JOIN EventiLog E ON E.Tipo = L.Tipo
-    WHERE L.IDImage = IDImage AND (Rete IS NULL OR D.Rete = Rete) AND (cf IS NULL OR D.CodiceFiscale = cf)
+    WHERE L.IDImage = IDImage AND (Rete IS NULL OR L.Rete = Rete) AND (cf IS NULL OR L.CodiceFiscale = cf)
     ORDER BY L.Data_Inserimento, L.IDLog;
 END //
 DELIMITER ;
@@ -67,18 +73,19 @@ INSERT INTO StoricoDocumenti SELECT * FROM GenericaC6.StoricoDocumenti;
 CREATE TABLE LogPDF LIKE GenericaC6.LogPDF;
 
 DELIMITER //
-CREATE PROCEDURE writeLogPDF(IN Applicativo VARCHAR(50), IN Tipo INT, IN IDImage INT)
+CREATE PROCEDURE writeLogPDF(IN Applicativo VARCHAR(50), IN Tipo INT, IN IDImage INT, IN Nome VARCHAR(100), IN Cognome VARCHAR(100),
+    IN Rete VARCHAR(100), IN PB VARCHAR(100), IN cf VARCHAR(16))
 BEGIN
-    INSERT INTO LogPDF (Applicativo, Tipo, IDImage) VALUES (Applicativo, Tipo, IDImage);
+    INSERT INTO LogPDF (Applicativo, Tipo, IDImage, Nome, Cognome, Rete, PB, CodiceFiscale) VALUES (Applicativo, Tipo, IDImage, Nome, Cognome, Rete, PB, cf);
 END //
 
 CREATE PROCEDURE readLogPDF(IN Rete VARCHAR(100), IN IDImage INT, IN cf VARCHAR(16))
 BEGIN
-    SELECT E.Evento, D.Nome, D.Cognome, L.Data_Inserimento
+    SELECT E.Evento, L.Nome, L.Cognome, L.Data_Inserimento
     FROM LogPDF L
     JOIN StoricoDocumenti D ON D.IDImage = L.IDImage
     JOIN EventiLog E ON E.Tipo = L.Tipo
-    WHERE L.IDImage = IDImage AND (Rete IS NULL OR D.Rete = Rete) AND (cf IS NULL OR D.CodiceFiscale = cf)
+    WHERE L.IDImage = IDImage AND (Rete IS NULL OR L.Rete = Rete) AND (cf IS NULL OR L.CodiceFiscale = cf)
     ORDER BY L.Data_Inserimento, L.IDLog;
 END //
 DELIMITER ;

@@ -39,7 +39,7 @@ public class DataAccessTests
         LogFilePDFTests.NuovoPdf("GenericaC6Connection", id);
         using (DataAccessDE dal = new DataAccessDE(DBProvider.GenericaC6))
         {
-            Assert.Equal(1, dal.ExecuteNonQueryStoredProcedure(DBProvider.GenericaC6, "dbo.writeLogPDF", Parametri("Applicativo", "test", "Tipo", 5, "IDImage", id)));
+            Assert.Equal(1, dal.ExecuteNonQueryStoredProcedure(DBProvider.GenericaC6, "dbo.writeLogPDF", Parametri("Applicativo", "test", "Tipo", 5, "IDImage", id, "Nome", "anna")));
             DataTable log = dal.ExecuteDataTableStoredProcedure(DBProvider.GenericaC6, "dbo.readLogPDF", Parametri("Rete", null, "IDImage", id, "cf", null));
             DataTable eventi = dal.ExecuteDataTableSqlStatement(DBProvider.GenericaC6, "SELECT Evento FROM EventiLog WHERE Tipo = @Tipo", Parametri("Tipo", 5));
 

@@ -54,7 +54,8 @@ public class LogFilePDFTests
         int id = new Random().Next(1000, int.MaxValue);
         NuovoPdf("GenericaC6Connection", id);
 
-        new GestoreLogPDF("anna", "rossi", Rete, "pb", Cf, id).scriviLog(EventLog.SELECTA_RistampaReport);
+        // the entry keeps who triggered it, not the PDF's owner
+        new GestoreLogPDF("luca", "verdi", Rete, "pb", Cf, id).scriviLog(EventLog.SELECTA_RistampaReport);
         new GestoreLogPDF("anna", "rossi", Rete, "pb", Cf).scriviLog(EventLog.C6_LetteraAccompagnamento);
 
         // the entry without PDF id is stored with a null IDImage
@@ -62,7 +63,7 @@ public class LogFilePDFTests
             "SELECT CONCAT(Tipo, ' ', Applicativo) FROM LogPDF WHERE IDImage IS NULL ORDER BY IDLog DESC LIMIT 1"));
         TabellaLog riga = Assert.Single(Leggi(id));
         Assert.Equal("Ristampa automatica (generazione su Selecta)", riga.Evento);
-        Assert.Equal("anna rossi", riga.Utente);
+        Assert.Equal("luca verdi", riga.Utente);
         Assert.Equal(DateTime.Now.ToShortDateString(), riga.Data);
     }
 
@@ -73,7 +74,8 @@ public class LogFilePDFTests
         NuovoPdf("GenericaC6Connection", id);
         NuovoPdf("PeriodicoConnection", id);
         new GestoreLogPDF("anna", "rossi", Rete, "pb", Cf, id).scriviLog(EventLog.C6_GenerazioneAutomaticaDiagnosiIniziale);
-        Esegui("PeriodicoConnection", "INSERT INTO LogPDF (Tipo, IDImage) VALUES (2, @id)", new SqlParameter("@id", id));
+        Esegui("PeriodicoConnection", "INSERT INTO LogPDF (Tipo, IDImage, Rete, CodiceFiscale) VALUES (2, @id, @rete, @cf)",
+            new SqlParameter("@id", id), new SqlParameter("@rete", Rete), new SqlParameter("@cf", Cf));
 
         // The same read in an application domain whose configuration says Periodico=1.
         string config = Path.Combine(Path.GetTempPath(), "periodico" + id + ".config");

@@ -100,6 +100,8 @@ public class PDFGeneratorTests
         Assert.Contains("Avvertenze e Glossario", diagnosi);
         Assert.Contains("REPORT MONITORAGGIO", monitoraggio);
         Assert.Contains("Banca Alfa IT60X0542811101000000123456", monitoraggio);
+        // the monitoring index fills two pages, so its first chapter and paragraph are on page 4
+        Assert.Contains("Laura Bianchi 4 4 5", monitoraggio);
     }
 
     [Fact]

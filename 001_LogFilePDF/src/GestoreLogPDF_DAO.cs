@@ -44,6 +44,31 @@ namespace LogFilePDF
                 p.Value = DBNull.Value;
             lp.Add(p);
 
+            p = new Parametro();
+            p.ParameterName = "Nome";
+            p.Value = logData.Nome;
+            lp.Add(p);
+
+            p = new Parametro();
+            p.ParameterName = "Cognome";
+            p.Value = logData.Cognome;
+            lp.Add(p);
+
+            p = new Parametro();
+            p.ParameterName = "Rete";
+            p.Value = logData.Rete;
+            lp.Add(p);
+
+            p = new Parametro();
+            p.ParameterName = "PB";
+            p.Value = logData.Pb;
+            lp.Add(p);
+
+            p = new Parametro();
+            p.ParameterName = "cf";
+            p.Value = logData.Cf;
+            lp.Add(p);
+
             DataAccess.ExecuteNonQueryStoredProcedure(DBProvider.GenericaC6, "dbo.writeLogPDF", lp);
         }
         

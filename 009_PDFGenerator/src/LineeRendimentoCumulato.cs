@@ -11,8 +11,8 @@ using PDFGenerator.BusinessLayer;
 using PDFGenerator;
 
 /// <summary>
-/// Line chart of the optimistic and pessimistic scenarios over time, with the achieved cumulative
-/// return as one labelled point.
+/// Line chart of the optimistic, pessimistic and (when included) middle scenarios over time, with
+/// the achieved cumulative return as one labelled point.
 /// </summary>
 public class LineeRendimentoCumulato : IGrafico
 {
@@ -163,9 +163,19 @@ public class LineeRendimentoCumulato : IGrafico
         chart.Series["Series"].Points[chart.Series["Series"].Points.Count - 1].ShowLabelAsValue = false;
 
 
-        // A first middle value of -100000 marks the middle scenario as absent.
+        // A first middle value of -100000 marks the middle scenario as absent. The middle line has
+        // its own series, because Series1 holds the achieved-return point.
         if (_IncludiScenarioMedio && Convert.ToDouble(arrValMedio[0]) != -100000d)
-            chart.Series["Series1"].Points.DataBindXY(arrDate, arrValMedio);
+        {
+            Series series3 = new Dundas.Charting.WebControl.Series();
+            series3.Name = "Series3";
+            series3.ChartType = "Line";
+            series3.Color = Color.Gray;
+            series3.BorderWidth = 3;
+            series3.XValueType = ChartValueTypes.DateTime;
+            chart.Series.Add(series3);
+            chart.Series["Series3"].Points.DataBindXY(arrDate, arrValMedio);
+        }
 
         chart.Series["Series1"].Points.DataBindXY(arrDataFS, arrDatiFS);
 

@@ -867,6 +867,10 @@ namespace PDFGenerator
                 _indexPage += 1;
                 int _textD = 10;
                 int stepIndice = 14;
+                // Each further index page that the entries fill, below, moves the report pages
+                // one down: with 40 entries and 36 to a page, _indexpageNum is 3.
+                int vociPerPagina = (int)((_pageHeight - (_margineDOWN + 50) - this._indiceY) / stepIndice) + 1;
+                _indexpageNum += (_strutturaIndice.VoceIndice.Count - 1) / vociPerPagina;
                 foreach (DataSetIndice.VoceIndiceRow r in _strutturaIndice.VoceIndice)
                 {
                     // An index page holds entries down to 841.9 - 155 = 686.9. Starting at 190

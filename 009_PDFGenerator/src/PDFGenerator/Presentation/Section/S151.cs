@@ -160,7 +160,7 @@ namespace PDFGenerator.Presentation.Section
                 float yPosEnd1 = yPosEnd + (datiTabella2.getNumRow() - 1) * datiTabella2.GetRowDim();
                 datiTabella5.setY(yPosEnd1);
                 // From here yPosEnd is a height of four rows (120 with rows of 30), not a page
-                // position.
+                // position; the note blocks below move it down to their footer.
                 yPosEnd = datiTabella5.GetRowDim() * 4;
             }
             else
@@ -247,7 +247,8 @@ namespace PDFGenerator.Presentation.Section
 
                     // The footer offset is six date rows plus one totals row. It grows with the
                     // extra "Dati" rows in the other cases.
-                    doc.setSezFooter(string.Format(Resource.S95_Monitoring_Note, dataThread.NomeRete) + " " + experinceLevelMessage, (datiTabella5.GetRowDim() * 6) + datiTabella6.GetRowDim(), 0,9);
+                    yPosEnd = (datiTabella5.GetRowDim() * 6) + datiTabella6.GetRowDim();
+                    doc.setSezFooter(string.Format(Resource.S95_Monitoring_Note, dataThread.NomeRete) + " " + experinceLevelMessage, yPosEnd, 0,9);
                 }
 
                 if (dataThread.TotalNegativeCurrentAccountValue < 0 && pendingOperationPercentage == 0)
@@ -283,7 +284,8 @@ namespace PDFGenerator.Presentation.Section
                     tabella7.Colonne.Add(new Colonna("Controvalore", "", 150, TipoAllineamento.DESTRA, true, 9, true));
                     tabella7.Draw(datiTabella7, doc, false);
 
-                    doc.setSezFooter(string.Format(Resource.S95_Monitoring_Note, dataThread.NomeRete) + " " + experinceLevelMessage, (datiTabella5.GetRowDim() * 6) + (datiTabella2.GetRowDim() * 2) + datiTabella7.GetRowDim(), 0,9);
+                    yPosEnd = (datiTabella5.GetRowDim() * 6) + (datiTabella2.GetRowDim() * 2) + datiTabella7.GetRowDim();
+                    doc.setSezFooter(string.Format(Resource.S95_Monitoring_Note, dataThread.NomeRete) + " " + experinceLevelMessage, yPosEnd, 0,9);
                 }
 
                 if (dataThread.TotalNegativeCurrentAccountValue < 0 && pendingOperationPercentage != 0)
@@ -317,7 +319,8 @@ namespace PDFGenerator.Presentation.Section
                     //Draw the table.
                     tabella7.Draw(datiTabella7, doc, false);
 
-                    doc.setSezFooter(string.Format(Resource.S95_Monitoring_Note, dataThread.NomeRete) + " " + experinceLevelMessage, (datiTabella5.GetRowDim() * 6) + (datiTabella2.GetRowDim() * 3) + datiTabella7.GetRowDim(), 0, 9);
+                    yPosEnd = (datiTabella5.GetRowDim() * 6) + (datiTabella2.GetRowDim() * 3) + datiTabella7.GetRowDim();
+                    doc.setSezFooter(string.Format(Resource.S95_Monitoring_Note, dataThread.NomeRete) + " " + experinceLevelMessage, yPosEnd, 0, 9);
                 }
 
                 // This case uses the same note text as the negative-account case with pending
@@ -348,7 +351,8 @@ namespace PDFGenerator.Presentation.Section
                     tabella7.Colonne.Add(new Colonna("Controvalore", "", 150, TipoAllineamento.DESTRA, true, 9, true));
                     tabella7.Draw(datiTabella7, doc, false);
 
-                    doc.setSezFooter(string.Format(Resource.S95_Monitoring_Note, dataThread.NomeRete) + " " + experinceLevelMessage, (datiTabella5.GetRowDim() * 6) + (datiTabella2.GetRowDim() * 2) + datiTabella7.GetRowDim(), 0, 9);
+                    yPosEnd = (datiTabella5.GetRowDim() * 6) + (datiTabella2.GetRowDim() * 2) + datiTabella7.GetRowDim();
+                    doc.setSezFooter(string.Format(Resource.S95_Monitoring_Note, dataThread.NomeRete) + " " + experinceLevelMessage, yPosEnd, 0, 9);
                 }
 
                 doc.setLastPos(yPosEnd + 30);

@@ -878,10 +878,10 @@ namespace PDFGenerator.Presentation.Section
             datitab.table = docPCt.ToTable();
             if (stringaGradoCopertura.Length > 0) datitab.table.Rows[0]["Var"] = datitab.table.Rows[0]["Var"].ToString() + document.Note.Find(Nota.TipologiaNota.GradoCopertura, "tabella_" + area).ToString();
 
-            // Only a null _Progetto keeps the row as read from ProdottiTotale. Any other value,
-            // empty included, relabels it "TOTALE" plus the name and shows the value and VaR of
-            // the last project printed in the loop.
-            if (_Progetto != null)
+            // A null or empty _Progetto (all projects) keeps the row as read from ProdottiTotale.
+            // A project name relabels it "TOTALE" plus the name and shows the value and VaR of
+            // that project.
+            if (!string.IsNullOrEmpty(_Progetto))
             {
                 datitab.table.Rows[0]["Totale"] = "TOTALE " + _Progetto.ToUpper();
                 datitab.table.Rows[0]["Controvalore"] = controvalore;

@@ -193,20 +193,19 @@ namespace PDFGenerator.Presentation.Section
                 notaCapoVanaliticaArea = notaCapoVanalitica;
             }
 
-            // The disclaimer goes on the page that is current before any product type is written.
-            // If the page break just below then happens, that page is left with the disclaimer and
-            // the new page gets none here.
-            if(notaCapoV != "")
-            {
-                page = document.getCurrentPage();
-                page.Elements.Add(notaCapoVanaliticaArea);
-            }
-
             // When checkMargin reports that four row heights do not fit, the section starts on a
             // new page.
             if (document.checkMargin(datiTabella.GetRowDim() * 4))
             {
                 document.addPage();
+            }
+
+            // The disclaimer goes on the page where the section starts, before any product type
+            // is written.
+            if(notaCapoV != "")
+            {
+                page = document.getCurrentPage();
+                page.Elements.Add(notaCapoVanaliticaArea);
             }
 
             document.setTitolo(dataThread.SezioneReport.Titolo);

@@ -774,10 +774,10 @@ namespace PDFGenerator.Presentation.TemplateGenerator
          */
         public ImportedPage getAvvertenze(string report, string rete, TipoContratto tc)
         {
+            // Provider Template, for this call's contract type and network; the periodic flag is
+            // the Periodico setting, as on the report's cover.
+            tp = new TemplateProvider((int)tc, rete, UtilityManager.getAppSetting("Periodico") == "1");
             Stream dataStreamTemplate = null;
-            // tp is assigned only in getGlossario, so getGlossario must have been called on this
-            // instance before this method runs. The template then comes from that earlier call's
-            // contract type, network and periodic flag.
             dataStreamTemplate = tp.TemplateReport;
             // Creo pdf con spazi post avvertenze/glossario
             PdfDocument pdfDocumentTemplate = new PdfDocument(dataStreamTemplate);
